@@ -1,0 +1,14 @@
+namespace ObreVo.Effects
+{
+    using System;
+
+    [Serializable]
+    public enum ShakeType
+    {
+        /// <summary>
+        /// Selects which transform property a shake animates.
+        /// </summary>
+        Position,
+        Rotation
+    }
+}

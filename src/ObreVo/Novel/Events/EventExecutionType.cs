@@ -1,0 +1,11 @@
+namespace ObreVo.Novel.Events
+{
+    public enum EventExecutionType
+    {
+        /// <summary>
+        /// The event runs and the story moves on at once.
+        /// </summary>
+        FireAndForget,
+        Await,
+    }
+}
