@@ -24,7 +24,7 @@ namespace Engine.Unity.Core.GameObjects
             }
         }
 
-        public static bool IsHaveComponents(this Component component, params Type[] types)
+        public static bool IsHaveComponents(this UnityEngine.Component component, params Type[] types)
         {
             foreach (var type in types)
             {

@@ -45,7 +45,7 @@ namespace Engine.Unity.Core.Mathl
             return finalDelta;
         }
 
-        public static float MapOne(float value, float fromA, float toA)
+        public static float MapOne(this float value, float fromA, float toA)
         {
             return Map(value, fromA, toA, 0, 1);
         }

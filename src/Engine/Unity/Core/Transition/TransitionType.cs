@@ -1,0 +1,13 @@
+namespace Engine.Unity.Core.Transition
+{
+    using System;
+
+    [Serializable]
+    public enum TransitionType
+    {
+        /// <summary>
+        /// Full-screen fade through an opaque cover.
+        /// </summary>
+        Fade,
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObreVo.Core.Types
+{
+    // Gives the namespace a type so files can import it; nothing uses it yet.
+    internal static class NamespaceDoc
+    {
+    }
+}

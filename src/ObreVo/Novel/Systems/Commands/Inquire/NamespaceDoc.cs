@@ -1,0 +1,7 @@
+namespace ObreVo.Novel.Systems.Commands.Inquire
+{
+    // Gives the namespace a type so files can import it; nothing uses it yet.
+    internal static class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for UnityEngine.Bounds (Unity engine), for running the game headless.
+using System;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Bounds
+    {
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            this.center = center;
+            this.size = size;
+        }
+
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; }
+
+        public Vector3 extents
+        {
+            get => size * 0.5f;
+            set => size = value * 2f;
+        }
+
+        public override string ToString() => $"Center: {center}, Extents: {extents}";
+    }
+}

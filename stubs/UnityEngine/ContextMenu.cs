@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.ContextMenu (Unity engine), for running the game headless.
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class ContextMenu : Attribute
+    {
+        public readonly string menuItem;
+
+        public ContextMenu(string itemName)
+        {
+            menuItem = itemName;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for UnityEngine.Time (Unity engine), for running the game headless; UnityHost drives it.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
+        public static float time { get; internal set; }
+        public static float unscaledTime { get; internal set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; internal set; }
+        public static float realtimeSinceStartup => unscaledTime;
+    }
+}

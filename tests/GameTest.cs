@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Engine.Core.Asyncs;
+using Engine.Unity.Core.Asyncs;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Starts every test on a fresh engine loop and save folder, and fails it on any error the
+    /// host logged.
+    /// </summary>
+    public abstract class GameTest : IDisposable
+    {
+        protected readonly string dataPath;
+
+        protected GameTest()
+        {
+            UnityHost.Reset();
+            // The game keeps these across scenes; a new test is a new player process.
+            typeof(UnityAsync).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            AsyncScheduler.Instance.Clear();
+            dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+            UnityHost.persistentDataPath = dataPath;
+        }
+
+        public virtual void Dispose()
+        {
+            Assert.Empty(UnityHost.errors);
+        }
+    }
+}
