@@ -1,0 +1,10 @@
+namespace Example.Scenes
+{
+    public static class NovelScene
+    {
+        public static void Build()
+        {
+            Example.Build.Scene("Novel");
+        }
+    }
+}

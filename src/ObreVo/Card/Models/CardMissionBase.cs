@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace ObreVo.Card.Models
+{
+    /// <summary>
+    /// A card mission a chapter can start; matched by asset name against the saved card chat.
+    /// </summary>
+    public abstract class CardMissionBase : ScriptableObject
+    {
+    }
+}
