@@ -1,4 +1,6 @@
-using ObreVo.Models.Save;
+using System;
+using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace Tests
@@ -27,13 +29,21 @@ namespace Tests
             StartGame(user =>
             {
                 user.startCutScene = true;
-                user.levelIndex = 1;
+                user.levelIndex = save == "card" ? 0 : 1;
                 user.isFinishGame = save == "finished";
+                // A finished game has its outcome variables saved.
+                user.novelVariables = new Dictionary<string, object> { ["rel_family"] = 0, ["rel_friends"] = 0 };
                 user.novelLevel.cardChatName = save == "card" || save == "finished" ? "Mission1" : null;
-                user.novelLevel.storyJsonState = save == "story" ? "{}" : null;
+                user.novelLevel.storyJsonState = save == "story" ? ChapterStartState() : null;
             });
 
             Assert.Equal(expectedScene, scene);
+        }
+
+        private static string ChapterStartState()
+        {
+            string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "ink", "chapter2.json"));
+            return new Ink.Runtime.Story(json).state.ToJson();
         }
     }
 }

@@ -38,6 +38,8 @@ namespace Example.Scenes
             installer.windowController.blockRaycastFade.fadeSprite = Example.Build.Sprite("DimmerSprite", installer.windowController.blockRaycastFade.transform);
 
             installer.soundController = Example.Build.Add<SoundController>("Sound", root.transform);
+            installer.novelResourceContainer = SampleAssets.novelResources;
+            installer.eventSchelduler = SampleAssets.eventSchelduler;
 
             installer.popupController = Example.Build.Add<PopupController>("Popups", root.transform);
             installer.popupController.popupSimple = Popup("PopupSimple", false, PopupResult.Yes);

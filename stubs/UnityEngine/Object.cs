@@ -79,9 +79,10 @@ namespace UnityEngine
             {
                 if (go.destroyed || !go.activeInHierarchy)
                     continue;
-                                foreach (Component c in go.components)
+                // As in Unity, disabled components of active objects are found too.
+                foreach (Component c in go.components)
                 {
-                    if (c is T t && !c.destroyed && (!(c is Behaviour b) || b.enabled))
+                    if (c is T t && !c.destroyed)
                         found.Add(t);
                 }
             }

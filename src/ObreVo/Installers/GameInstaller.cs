@@ -6,6 +6,8 @@ using ObreVo.Card.Signals;
 using ObreVo.MainMenu.Signals;
 using ObreVo.Models;
 using ObreVo.Models.Save;
+using ObreVo.Novel.Events;
+using ObreVo.Novel.Models;
 using ObreVo.Novel.Signals;
 using ObreVo.Sounds;
 using ObreVo.Systems;
@@ -32,6 +34,10 @@ namespace ObreVo.Installers
         public PopupController popupController;
         public SoundController soundController;
 
+        [Header("Novel")]
+        public NovelResourceContainer novelResourceContainer;
+        public EventSchelduler eventSchelduler;
+
         public override void InstallBindings()
         {
             userSaveModel.Load();
@@ -49,6 +55,8 @@ namespace ObreVo.Installers
             Container.Bind<ISoundController>().FromInstance(soundController);
             Container.Bind<InteractiveSystem>().AsSingle();
             Container.Bind<EventAwaiters>().AsSingle();
+            Container.BindInstance(novelResourceContainer);
+            Container.BindInstance(eventSchelduler);
 
             SignalBusInstaller.Install(Container);
             Container.DeclareSignal<CardRestartSignal>();

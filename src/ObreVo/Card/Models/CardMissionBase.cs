@@ -7,5 +7,9 @@ namespace ObreVo.Card.Models
     /// </summary>
     public abstract class CardMissionBase : ScriptableObject
     {
+        [Header("Result")]
+        public ProgressResult progressResult;
+
+        public abstract CardModel[] GetCards();
     }
 }

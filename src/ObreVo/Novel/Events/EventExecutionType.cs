@@ -6,6 +6,7 @@ namespace ObreVo.Novel.Events
         /// The event runs and the story moves on at once.
         /// </summary>
         FireAndForget,
+        Inkstep = FireAndForget,
         Await,
     }
 }

@@ -20,7 +20,7 @@ namespace ObreVo.Novel.Managers
         
         protected override TextAsset GetStartInkFile()
         {
-            var chapter = gameInfo.GetCurrentLevel<NovelChapter>();
+            var chapter = gameInfo.GetCurrentLevel();
 
             return chapter.inkJsonAsset;
         }

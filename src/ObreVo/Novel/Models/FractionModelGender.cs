@@ -12,7 +12,7 @@ namespace ObreVo.Novel.Models
 		public override FractionModel GetByGender(PlayerGender gender)
 		{
 			// Any gender other than Male, including None, gets the female variant.
-			return gender == PlayerGender.Male ? male : female;
+			return gender == PlayerGender.Boy ? male : female;
 		}
 	}
 }

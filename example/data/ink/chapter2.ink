@@ -1,0 +1,19 @@
+VAR rel_family = 0
+VAR rel_friends = 0
+VAR rel_couple = 0
+VAR rel_class = 0
+EXTERNAL isBoy()
+EXTERNAL isDefenderFull()
+
+A new week begins. # Location school
+Alex: {rel_friends > 0:You helped me last time.|You left me alone last time.}
+Alex: {isDefenderFull():Your defender is charged.|Your defender needs a charge.}
+Alex: Will you come to the party?
+Player: Let me see.
+* [Yes @good]
+    ~ rel_couple += 1
+    Alex: Great! # happy
+* [No @bad]
+    Alex: Too bad. # sad
+- The story ends here.
+-> END
