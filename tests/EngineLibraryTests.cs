@@ -24,6 +24,7 @@ namespace Tests
         private LoadController load;
         private PopupController popups;
         private WindowController windows;
+        private TutorialLayer[] layers;
 
         private class ProbeScene : SceneCore
         {
@@ -148,6 +149,7 @@ namespace Tests
 
             Open();
             Assert.False(dimmed);
+            Assert.False(popups.popupSimple.gameObject.activeSelf);
         }
 
         [Fact]
@@ -186,8 +188,6 @@ namespace Tests
             Assert.Equal(PopupResult.Yes, answer.Result);
             Assert.False(dimmed);
         }
-
-        private TutorialLayer[] layers;
 
         private void BootTutorial()
         {

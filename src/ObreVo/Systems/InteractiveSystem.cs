@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 
 namespace ObreVo.Systems
 {
@@ -11,6 +12,13 @@ namespace ObreVo.Systems
     {
         private EventSystem _eventSystem;
         private bool _isInteractive = true;
+
+        public InteractiveSystem()
+        {
+            // A loaded scene brings its own EventSystem, enabled; it takes the current state at
+            // once, so no click lands while the loader still has input off.
+            SceneManager.sceneLoaded += (scene, mode) => ReInitialize();
+        }
 
         /// <summary>
         /// Call after each scene load: the previous scene's EventSystem is destroyed with it.

@@ -32,7 +32,6 @@ namespace Engine.Unity.Core.Loading
         private void Awake()
         {
             SceneManager.sceneLoaded += SceneManager_sceneLoaded;
-            SceneManager.sceneLoaded += SceneManager_anySceneLoaded;
             // Input stays off until a scene reports it has started.
             _interactiveSystem.ReInitialize();
             _interactiveSystem.SetInteractive(false);
@@ -71,15 +70,6 @@ namespace Engine.Unity.Core.Loading
             StartScene();
         }
 
-
-        /// <summary>
-        /// Each loaded scene brings its own EventSystem, enabled; it gets the current input state
-        /// at once, so no click lands between the load and StartScene.
-        /// </summary>
-        private void SceneManager_anySceneLoaded(Scene scene, LoadSceneMode mode)
-        {
-            _interactiveSystem.ReInitialize();
-        }
 
         public override void ToScene(string sceneName)
         {

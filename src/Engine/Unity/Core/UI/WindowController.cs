@@ -61,7 +61,10 @@ namespace Engine.Unity.Core.UI
 
         private void LoadController_onLoadStart()
         {
-            // A Soft hide followed by a scene change would leave the dimmer over the next scene.
+            // A Soft or None hide followed by a scene change would leave the dimmer (and, for
+            // None, the window) over the next scene.
+            if (_currentWindow != null)
+                _currentWindow.ResetElement();
             _currentWindow = null;
             blockRaycastFade.ResetElement();
         }
