@@ -21,11 +21,18 @@ namespace Tests
         protected GameTest()
         {
             UnityHost.Reset();
-            // The game keeps these across scenes; a new test is a new player process.
-            typeof(UnityAsync).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            AsyncScheduler.Instance.Clear();
+            ResetGameStatics();
             dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
             UnityHost.persistentDataPath = dataPath;
+        }
+
+        /// <summary>
+        /// The game keeps these across scenes; a new start is a new player process.
+        /// </summary>
+        protected static void ResetGameStatics()
+        {
+            typeof(UnityAsync).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            AsyncScheduler.Instance.Clear();
         }
 
         public virtual void Dispose()

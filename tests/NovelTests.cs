@@ -1,8 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using Engine.Core.Asyncs;
-using Engine.Unity.Core.Asyncs;
 using Example;
 using Story = Ink.Runtime.Story;
 using ObreVo.Novel.Systems;
@@ -54,8 +51,7 @@ namespace Tests
         /// </summary>
         private void Restart()
         {
-            typeof(UnityAsync).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            AsyncScheduler.Instance.Clear();
+            ResetGameStatics();
             SampleGame.Start(dataPath);
         }
 

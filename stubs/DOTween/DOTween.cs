@@ -25,16 +25,6 @@ namespace DG.Tweening
                 e => setter(start + (endValue - start) * e));
         }
 
-        public static int Kill(object targetOrId, bool complete = false)
-        {
-            return targetOrId == null ? 0 : TweenManager.Kill(targetOrId, complete);
-        }
-
-        public static int KillAll(bool complete = false)
-        {
-            return TweenManager.KillAll(complete);
-        }
-
         // Tweens a Vector3 property; axes is a mask (1 = x, 2 = y, 4 = z) of the components written, the others stay live.
         internal static TweenerCore<Vector3, Vector3, VectorOptions> ToVector(UnityEngine.Object target, DOGetter<Vector3> getter,
             DOSetter<Vector3> setter, Vector3 endValue, float duration, int axes = 7, bool snapping = false)

@@ -4,8 +4,6 @@ namespace DG.Tweening
     public enum RotateMode
     {
         Fast,
-        FastBeyond360,
-        WorldAxisAdd,
         LocalAxisAdd
     }
 }

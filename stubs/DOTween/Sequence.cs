@@ -47,23 +47,6 @@ namespace DG.Tweening
             return this;
         }
 
-        internal Sequence DoAppendInterval(float interval)
-        {
-            if (CanAdd())
-                duration += interval;
-            return this;
-        }
-
-        internal Sequence DoPrepend(Tween t)
-        {
-            if (!CanAdd() || !CanNest(t))
-                return this;
-            if (t.loops < 0)
-                t.loops = 1;
-            DoPrependInterval(t.delay + t.FullDuration);
-            return DoInsert(0f, t);
-        }
-
         internal Sequence DoPrependInterval(float interval)
         {
             if (!CanAdd())

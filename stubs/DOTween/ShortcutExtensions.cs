@@ -8,21 +8,6 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
-        {
-            return DOTween.ToVector(target, () => target.position, v => target.position = v, endValue, duration, 7, snapping);
-        }
-
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return DOTween.ToVector(target, () => target.position, v => target.position = v, new Vector3(endValue, 0f, 0f), duration, 1, snapping);
-        }
-
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return DOTween.ToVector(target, () => target.position, v => target.position = v, new Vector3(0f, endValue, 0f), duration, 2, snapping);
-        }
-
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             return DOTween.ToVector(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, 7, snapping);
@@ -48,7 +33,7 @@ namespace DG.Tweening
             return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
         }
 
-        // Fast turns each axis the short way, FastBeyond360 goes the whole way, the Add modes turn by endValue about the local or world axes.
+        // Fast turns each axis the short way, LocalAxisAdd turns by endValue about the local axes.
         public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             Quaternion startRotation = default;
@@ -60,14 +45,12 @@ namespace DG.Tweening
                     start = target.localEulerAngles;
                     change = mode == RotateMode.Fast
                         ? new Vector3(ShortAngle(start.x, endValue.x), ShortAngle(start.y, endValue.y), ShortAngle(start.z, endValue.z))
-                        : mode == RotateMode.FastBeyond360 ? endValue - start : endValue;
+                        : endValue;
                 },
                 e =>
                 {
                     if (mode == RotateMode.LocalAxisAdd)
                         target.localRotation = startRotation * Quaternion.Euler(change * e);
-                    else if (mode == RotateMode.WorldAxisAdd)
-                        target.localRotation = Quaternion.Euler(change * e) * startRotation;
                     else
                         target.localRotation = Quaternion.Euler(start + change * e);
                 });
@@ -95,12 +78,6 @@ namespace DG.Tweening
                     Vector3 p = start + offset;
                     target.localPosition = snapping ? new Vector3(MathF.Round(p.x), MathF.Round(p.y), MathF.Round(p.z)) : p;
                 });
-        }
-
-        public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1f, int vibrato = 10, float randomness = 90f,
-            bool snapping = false, bool fadeOut = true)
-        {
-            return target.DOShakePosition(duration, new Vector3(strength, strength, strength), vibrato, randomness, snapping, fadeOut);
         }
 
         private static float ShortAngle(float from, float to)

@@ -12,10 +12,5 @@ namespace DG.Tweening
         {
             return DOTween.ToColor(target, () => target.color, c => target.color = c, new Color(0f, 0f, 0f, endValue), duration, true);
         }
-
-        public static TweenerCore<Color, Color, ColorOptions> DOColor(this TMP_Text target, Color endValue, float duration)
-        {
-            return DOTween.ToColor(target, () => target.color, c => target.color = c, endValue, duration, false);
-        }
     }
 }

@@ -13,10 +13,8 @@ namespace DG.Tweening
         internal float delay;
         internal float duration;
         internal int loops = 1;
-        internal LoopType loopType;
         internal Ease ease;
         internal bool active = true;
-        internal bool playing = true;
         internal bool isComplete;
         internal bool startupDone;
         // Set once the tween has started or been nested: delay, loops and content are fixed then.

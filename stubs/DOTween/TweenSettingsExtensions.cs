@@ -22,18 +22,12 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetLoops<T>(this T t, int loops) where T : Tween
-        {
-            return SetLoops(t, loops, t == null ? LoopType.Restart : t.loopType);
-        }
-
         // -1 loops forever.
-        public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
+        public static T SetLoops<T>(this T t, int loops) where T : Tween
         {
             if (t == null || !t.active || t.creationLocked)
                 return t;
             t.loops = loops < 0 ? -1 : loops == 0 ? 1 : loops;
-            t.loopType = loopType;
             return t;
         }
 
@@ -49,14 +43,6 @@ namespace DG.Tweening
 
         public static Sequence Join(this Sequence s, Tween t) => s.DoJoin(t);
 
-        public static Sequence Insert(this Sequence s, float atPosition, Tween t) => s.DoInsert(atPosition, t);
-
-        public static Sequence Prepend(this Sequence s, Tween t) => s.DoPrepend(t);
-
         public static Sequence AppendCallback(this Sequence s, TweenCallback callback) => s.DoInsertCallback(s.duration, callback);
-
-        public static Sequence AppendInterval(this Sequence s, float interval) => s.DoAppendInterval(interval);
-
-        public static Sequence PrependInterval(this Sequence s, float interval) => s.DoPrependInterval(interval);
     }
 }

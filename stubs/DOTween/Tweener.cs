@@ -25,8 +25,6 @@ namespace DG.Tweening
 
         internal override void ApplyLoop(float pos, int li)
         {
-            if (loopType == LoopType.Yoyo && li % 2 == 1)
-                pos = duration - pos;
             float eased = duration > 0f ? EaseManager.Evaluate(ease, pos / duration) : 1f;
             Run(() => _apply(eased));
         }

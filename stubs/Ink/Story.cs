@@ -1,7 +1,6 @@
 // Stand-in for Ink.Runtime.Story (ink runtime): hands on to npm's inkjs running in Jint.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using Jint;
 using Jint.Native;
 using Jint.Runtime.Interop;
@@ -30,8 +29,6 @@ namespace Ink.Runtime
 
         // The same list until the story moves on, because callers remove the tags they consume.
         public List<string> currentTags => _currentTags ??= InkJs.Run(_engine, () => Strings(_story.Get("currentTags")));
-
-        public List<string> globalTags => InkJs.Run(_engine, () => Strings(_story.Get("globalTags")));
 
         // A new list on every read, without invisible default choices.
         public List<Choice> currentChoices
@@ -66,63 +63,21 @@ namespace Ink.Runtime
             return InkJs.Run(_engine, () => CallMethod("Continue").AsString());
         }
 
-        public string ContinueMaximally()
-        {
-            _currentTags = null;
-            return InkJs.Run(_engine, () => CallMethod("ContinueMaximally").AsString());
-        }
-
         public void ChooseChoiceIndex(int choiceIdx)
         {
             _currentTags = null;
             InkJs.Run(_engine, () => CallMethod("ChooseChoiceIndex", new JsNumber(choiceIdx)));
         }
 
-        public void ChoosePathString(string path, bool resetCallstack = true)
-        {
-            _currentTags = null;
-            InkJs.Run(_engine, () => CallMethod("ChoosePathString", new JsString(path), resetCallstack ? JsBoolean.True : JsBoolean.False));
-        }
-
-        // The C# function gets ink's arguments as boxed int, float, string or bool; its result goes back to ink.
-        public void BindExternalFunctionGeneral(string funcName, Func<object[], object> func, bool lookaheadSafe = true)
+        // The result goes back to ink.
+        public void BindExternalFunction<TResult>(string funcName, Func<TResult> func, bool lookaheadSafe = false)
         {
             var clr = new ClrFunction(_engine, funcName, (_, args) =>
             {
-                var clrArgs = new object[args.Length];
-                for (int i = 0; i < args.Length; i++) clrArgs[i] = InkJs.ToClr(args[i]);
-                return InkJs.ToJs(func(clrArgs));
+                Check(funcName, args.Length, 0);
+                return InkJs.ToJs(func());
             });
             InkJs.Run(_engine, () => _engine.Invoke("__inkBind", _story, funcName, clr, lookaheadSafe));
-        }
-
-        public void BindExternalFunction(string funcName, Action act, bool lookaheadSafe = false)
-        {
-            BindExternalFunctionGeneral(funcName, args => { Check(funcName, args, 0); act(); return null; }, lookaheadSafe);
-        }
-
-        public void BindExternalFunction<T1>(string funcName, Action<T1> act, bool lookaheadSafe = false)
-        {
-            BindExternalFunctionGeneral(funcName, args => { Check(funcName, args, 1); act(Coerce<T1>(args[0])); return null; }, lookaheadSafe);
-        }
-
-        public void BindExternalFunction<TResult>(string funcName, Func<TResult> func, bool lookaheadSafe = false)
-        {
-            BindExternalFunctionGeneral(funcName, args => { Check(funcName, args, 0); return func(); }, lookaheadSafe);
-        }
-
-        public void BindExternalFunction<T1, TResult>(string funcName, Func<T1, TResult> func, bool lookaheadSafe = false)
-        {
-            BindExternalFunctionGeneral(funcName, args => { Check(funcName, args, 1); return func(Coerce<T1>(args[0])); }, lookaheadSafe);
-        }
-
-        public void BindExternalFunction<T1, T2, TResult>(string funcName, Func<T1, T2, TResult> func, bool lookaheadSafe = false)
-        {
-            BindExternalFunctionGeneral(funcName, args =>
-            {
-                Check(funcName, args, 2);
-                return func(Coerce<T1>(args[0]), Coerce<T2>(args[1]));
-            }, lookaheadSafe);
         }
 
         public void UnbindExternalFunction(string funcName)
@@ -149,18 +104,10 @@ namespace Ink.Runtime
             return list;
         }
 
-        private static void Check(string funcName, object[] args, int count)
+        private static void Check(string funcName, int argCount, int count)
         {
-            if (args.Length != count)
-                throw new StoryException($"External function {funcName} expected {count} arguments but got {args.Length}");
-        }
-
-        // ink's own coercion: an int where a float is expected and the other way round, numbers to text.
-        private static T Coerce<T>(object value)
-        {
-            if (value is T t) return t;
-            if (value == null) return default;
-            return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+            if (argCount != count)
+                throw new StoryException($"External function {funcName} expected {count} arguments but got {argCount}");
         }
     }
 }

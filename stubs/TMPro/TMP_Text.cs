@@ -7,8 +7,6 @@ namespace TMPro
     {
         public string text { get; set; } = string.Empty;
         public Color color { get; set; } = Color.white;
-        public float fontSize { get; set; } = 36f;
-        public bool enableWordWrapping { get; set; } = true;
 
         public float alpha
         {

@@ -11,24 +11,7 @@ namespace UnityEngine
 
         public AnimationCurve(params Keyframe[] keys)
         {
-            this.keys = keys;
-        }
-
-        public WrapMode preWrapMode { get; set; } = WrapMode.ClampForever;
-        public WrapMode postWrapMode { get; set; } = WrapMode.ClampForever;
-
-        public Keyframe[] keys
-        {
-            get => (Keyframe[])_keys.Clone();
-            set => _keys = (value ?? Array.Empty<Keyframe>()).OrderBy(k => k.time).ToArray();
-        }
-
-        public int length => _keys.Length;
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float slope = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, slope), new Keyframe(timeEnd, valueEnd, slope, 0f));
+            _keys = (keys ?? Array.Empty<Keyframe>()).OrderBy(k => k.time).ToArray();
         }
 
         public float Evaluate(float time)
@@ -40,11 +23,6 @@ namespace UnityEngine
 
             float start = _keys[0].time;
             float end = _keys[_keys.Length - 1].time;
-            if (time < start)
-                time = Wrap(time, start, end, preWrapMode);
-            else if (time > end)
-                time = Wrap(time, start, end, postWrapMode);
-
             if (time <= start)
                 return _keys[0].value;
             if (time >= end)
@@ -54,24 +32,6 @@ namespace UnityEngine
             while (_keys[i].time < time)
                 i++;
             return Interpolate(_keys[i - 1], _keys[i], time);
-        }
-
-        private static float Wrap(float time, float start, float end, WrapMode mode)
-        {
-            float span = end - start;
-            if (span <= 0f)
-                return start;
-            float offset = time - start;
-            switch (mode)
-            {
-                case WrapMode.Loop:
-                    return start + (offset % span + span) % span;
-                case WrapMode.PingPong:
-                    float phase = (offset % (2f * span) + 2f * span) % (2f * span);
-                    return start + (phase <= span ? phase : 2f * span - phase);
-                default:
-                    return time < start ? start : end;
-            }
         }
 
         // Cubic Hermite between two keys; an infinite tangent holds the left value (a step).

@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.AsyncOperation (Unity engine), for running the game headless.
 namespace UnityEngine
 {
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         public bool isDone { get; internal set; }
 

@@ -10,7 +10,6 @@ namespace UnityEngine
         }
 
         public int samples { get; private set; }
-        public int channels { get; private set; }
         public int frequency { get; private set; }
         public float length => (float)samples / frequency;
 
@@ -18,7 +17,7 @@ namespace UnityEngine
         {
             if (frequency <= 0)
                 throw new ArgumentException("frequency must be positive", nameof(frequency));
-            return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
+            return new AudioClip { name = name, samples = lengthSamples, frequency = frequency };
         }
     }
 }

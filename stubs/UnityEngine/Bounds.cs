@@ -15,11 +15,7 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; }
 
-        public Vector3 extents
-        {
-            get => size * 0.5f;
-            set => size = value * 2f;
-        }
+        public Vector3 extents => size * 0.5f;
 
         public override string ToString() => $"Center: {center}, Extents: {extents}";
     }

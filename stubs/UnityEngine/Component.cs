@@ -26,12 +26,9 @@ namespace UnityEngine
                 base.SetName(value);
         }
 
-        public bool CompareTag(string value) => attachedTo.CompareTag(value);
         public T GetComponent<T>() => attachedTo.GetComponent<T>();
         public Component GetComponent(Type type) => attachedTo.GetComponent(type);
-        public T[] GetComponents<T>() => attachedTo.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => attachedTo.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => attachedTo.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => attachedTo.GetComponentInParent<T>();
     }
 }

@@ -20,12 +20,6 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void Stop(Coroutine c)
-        {
-            if (c != null)
-                c.done = true;
-        }
-
         internal static void StopAll(MonoBehaviour owner)
         {
             foreach (Coroutine c in s_running)

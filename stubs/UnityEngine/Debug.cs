@@ -9,14 +9,8 @@ namespace UnityEngine
         public static bool isDebugBuild => false;
 
         public static void Log(object message) => UnityHost.AddLog(message?.ToString() ?? "Null");
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => UnityHost.AddLog("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => UnityHost.AddError(message?.ToString() ?? "Null");
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception exception) => UnityHost.AddError(exception.ToString());
-        public static void LogException(Exception exception, Object context) => LogException(exception);
     }
 }

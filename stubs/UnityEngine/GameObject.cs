@@ -10,10 +10,6 @@ namespace UnityEngine
         internal int sceneHandle;
         private bool _activeSelf = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }
@@ -161,17 +157,6 @@ namespace UnityEngine
             list.AddRange(GetComponents<T>());
             foreach (Transform child in transform.children)
                 child.gameObject.CollectInChildren(list, includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T found = t.gameObject.GetComponent<T>();
-                if (found != null)
-                    return found;
-            }
-            return default;
         }
 
         // Finds an active GameObject by name, or by a "parent/child" path.

@@ -10,23 +10,6 @@ namespace UnityEngine
 
         public Material(Shader shader)
         {
-            this.shader = shader;
-        }
-
-        public Material(Material source)
-        {
-            shader = source.shader;
-            name = source.name;
-            _floats = new Dictionary<string, float>(source._floats);
-            _colors = new Dictionary<string, Color>(source._colors);
-        }
-
-        public Shader shader { get; set; }
-
-        public Color color
-        {
-            get => GetColor("_Color");
-            set => SetColor("_Color", value);
         }
 
         public void SetFloat(string name, float value) => _floats[name] = value;

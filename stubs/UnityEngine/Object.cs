@@ -49,11 +49,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Cloner.Clone(original, parent, false);
 
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return Cloner.Clone(original, parent, worldPositionStays);
-        }
-
         public static void Destroy(Object obj) => Lifecycle.Destroy(obj, false);
 
         public static void DestroyImmediate(Object obj) => Lifecycle.Destroy(obj, true);

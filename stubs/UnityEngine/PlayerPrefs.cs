@@ -8,20 +8,8 @@ namespace UnityEngine
         private static readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
         public static void SetString(string key, string value) => _values[key] = value;
-        public static void SetInt(string key, int value) => _values[key] = value;
-        public static void SetFloat(string key, float value) => _values[key] = value;
 
         public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
-        public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
-        public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
-
-        public static bool HasKey(string key) => _values.ContainsKey(key);
-        public static void DeleteKey(string key) => _values.Remove(key);
-        public static void DeleteAll() => _values.Clear();
-
-        public static void Save()
-        {
-        }
 
         // Called by UnityHost.Reset.
         internal static void Clear() => _values.Clear();

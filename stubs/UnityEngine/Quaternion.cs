@@ -43,36 +43,6 @@ namespace UnityEngine
             return n == 0f ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
 
-        public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float dot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return dot > 0.999999f ? 0f : (float)(Math.Acos(dot) * 2.0 * 180.0 / Math.PI);
-        }
-
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float dot = Dot(a, b);
-            if (dot < 0f)
-            {
-                b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-                dot = -dot;
-            }
-            float wa = 1f - t, wb = t;
-            if (dot < 0.9995f)
-            {
-                double theta = Math.Acos(dot);
-                double sin = Math.Sin(theta);
-                wa = (float)(Math.Sin((1 - t) * theta) / sin);
-                wb = (float)(Math.Sin(t * theta) / sin);
-            }
-            var q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-            float len = (float)Math.Sqrt(Dot(q, q));
-            return new Quaternion(q.x / len, q.y / len, q.z / len, q.w / len);
-        }
-
         // Degrees in 0..360, decomposed in Unity's z-x-y order.
         public Vector3 eulerAngles
         {
@@ -93,7 +63,6 @@ namespace UnityEngine
                 }
                 return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
             }
-            set => this = Euler(value);
         }
 
         private static float Degrees(double radians)
@@ -120,9 +89,6 @@ namespace UnityEngine
             Vector3 t = 2f * Vector3.Cross(u, v);
             return v + q.w * t + Vector3.Cross(u, t);
         }
-
-        public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 
         public bool Equals(Quaternion other) => x == other.x && y == other.y && z == other.z && w == other.w;
         public override bool Equals(object other) => other is Quaternion q && Equals(q);

@@ -5,11 +5,6 @@ namespace UnityEngine
     {
         private static System.Random _random = new System.Random();
 
-        public static void InitState(int seed)
-        {
-            _random = new System.Random(seed);
-        }
-
         // Inclusive of both ends: Next() tops out at int.MaxValue - 1.
         public static float value => (float)(_random.Next() / (double)(int.MaxValue - 1));
 

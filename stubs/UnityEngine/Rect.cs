@@ -19,26 +19,6 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public Vector2 center
-        {
-            get => new Vector2(x + width / 2f, y + height / 2f);
-            set
-            {
-                x = value.x - width / 2f;
-                y = value.y - height / 2f;
-            }
-        }
-
-        public Vector2 size
-        {
-            get => new Vector2(width, height);
-            set
-            {
-                width = value.x;
-                height = value.y;
-            }
-        }
-
         public override string ToString() => FormattableString.Invariant($"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})");
     }
 }

@@ -3,12 +3,6 @@ namespace UnityEngine
 {
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition
-        {
-            get => localPosition;
-            set => localPosition = new Vector3(value.x, value.y, localPosition.z);
-        }
-
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
     }
 }

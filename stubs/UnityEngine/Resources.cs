@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        public static Object Load(string path) => UnityHost.FindResource(path);
-
         public static T Load<T>(string path) where T : Object => UnityHost.FindResource(path) as T;
 
         // Nothing to free here; completes on the next frame.

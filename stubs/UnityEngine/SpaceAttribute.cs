@@ -6,15 +6,12 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public class SpaceAttribute : PropertyAttribute
     {
-        public readonly float height;
-
-        public SpaceAttribute() : this(8f)
+        public SpaceAttribute()
         {
         }
 
         public SpaceAttribute(float height)
         {
-            this.height = height;
         }
     }
 }

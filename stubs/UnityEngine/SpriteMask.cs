@@ -4,7 +4,5 @@ namespace UnityEngine
     public class SpriteMask : Renderer
     {
         public Sprite sprite { get; set; }
-
-        protected override Bounds localBounds => sprite != null ? sprite.bounds : base.localBounds;
     }
 }

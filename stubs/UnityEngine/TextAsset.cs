@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.TextAsset (Unity engine), for running the game headless.
-using System.Text;
-
 namespace UnityEngine
 {
     public class TextAsset : Object
@@ -11,8 +9,6 @@ namespace UnityEngine
         }
 
         public string text { get; }
-
-        public byte[] bytes => Encoding.UTF8.GetBytes(text);
 
         public override string ToString() => text;
     }

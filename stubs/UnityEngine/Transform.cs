@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine.Transform (Unity engine), for running the game headless.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         private Transform _parent;
@@ -13,11 +12,7 @@ namespace UnityEngine
         public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Transform parent
-        {
-            get => _parent;
-            set => SetParent(value);
-        }
+        public Transform parent => _parent;
 
         public Transform root
         {
@@ -44,12 +39,6 @@ namespace UnityEngine
             set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
-
         public Vector3 localEulerAngles
         {
             get => localRotation.eulerAngles;
@@ -58,10 +47,6 @@ namespace UnityEngine
 
         // Ignores the skew that rotated, non-uniformly scaled parents would add.
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
-
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 point)
         {
@@ -111,8 +96,6 @@ namespace UnityEngine
 
         public Transform GetChild(int index) => children[index];
 
-        public int GetSiblingIndex() => _parent == null ? 0 : _parent.children.IndexOf(this);
-
         public void SetSiblingIndex(int index)
         {
             if (_parent == null)
@@ -122,13 +105,7 @@ namespace UnityEngine
             list.Insert(Mathf.Clamp(index, 0, list.Count), this);
         }
 
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-
         public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-
-        public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
 
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
         {
@@ -157,18 +134,6 @@ namespace UnityEngine
             }
             return current;
         }
-
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t._parent)
-            {
-                if (t == parent)
-                    return true;
-            }
-            return false;
-        }
-
-        public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
 
         internal void CopyFrom(Transform other)
         {

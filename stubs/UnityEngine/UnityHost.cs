@@ -52,9 +52,8 @@ namespace UnityEngine
             s_context.Clear();
             s_resources.Clear();
             PlayerPrefs.Clear();
-            Time.deltaTime = Time.unscaledDeltaTime = Time.time = Time.unscaledTime = 0f;
+            Time.deltaTime = Time.time = 0f;
             Time.frameCount = 0;
-            Time.timeScale = 1f;
             Time.fixedDeltaTime = 0.02f;
             Application.targetFrameRate = -1;
             s_fixedAccumulator = 0f;
@@ -89,9 +88,7 @@ namespace UnityEngine
             try
             {
                 Time.frameCount++;
-                Time.unscaledDeltaTime = deltaTime;
-                Time.unscaledTime += deltaTime;
-                Time.deltaTime = deltaTime * Time.timeScale;
+                Time.deltaTime = deltaTime;
                 Time.time += Time.deltaTime;
                 Lifecycle.RunStarts();
                 s_fixedAccumulator += Time.deltaTime;
@@ -152,7 +149,7 @@ namespace UnityEngine
             return true;
         }
 
-        // Pointer down, up and click on the active GameObject of that name.
+        // Pointer down and click on the active GameObject of that name.
         public static void Click(string gameObjectName)
         {
             Install();
@@ -160,13 +157,11 @@ namespace UnityEngine
             if (!PointerEnabled())
                 return;
             var data = new PointerEventData(EventSystem.current) { position = ScreenPoint(target) };
-            data.pressPosition = data.position;
             Execute<IPointerDownHandler>(target, h => h.OnPointerDown(data));
-            Execute<IPointerUpHandler>(target, h => h.OnPointerUp(data));
             Execute<IPointerClickHandler>(target, h => h.OnPointerClick(data));
         }
 
-        // Pointer down and begin drag, then one frame and one drag event per step, then end drag and pointer up.
+        // Pointer down and begin drag, then one frame and one drag event per step, then end drag.
         public static void Drag(string gameObjectName, Vector2 screenDelta, int steps = 10)
         {
             Install();
@@ -175,19 +170,15 @@ namespace UnityEngine
                 return;
             steps = Math.Max(1, steps);
             var data = new PointerEventData(EventSystem.current) { position = ScreenPoint(target) };
-            data.pressPosition = data.position;
             Execute<IPointerDownHandler>(target, h => h.OnPointerDown(data));
             Execute<IBeginDragHandler>(target, h => h.OnBeginDrag(data));
             for (int i = 0; i < steps; i++)
             {
                 Frame();
-                data.delta = screenDelta / steps;
-                data.position += data.delta;
-                Input.mousePosition = data.position;
+                data.position += screenDelta / steps;
                 Execute<IDragHandler>(target, h => h.OnDrag(data));
             }
             Execute<IEndDragHandler>(target, h => h.OnEndDrag(data));
-            Execute<IPointerUpHandler>(target, h => h.OnPointerUp(data));
         }
 
         private static GameObject FindTarget(string name)
@@ -207,7 +198,6 @@ namespace UnityEngine
             Vector2 point = camera != null
                 ? (Vector2)camera.WorldToScreenPoint(target.transform.position)
                 : new Vector2(Screen.width / 2f, Screen.height / 2f);
-            Input.mousePosition = point;
             return point;
         }
 

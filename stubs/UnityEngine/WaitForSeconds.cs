@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.WaitForSeconds (Unity engine), for running the game headless; counts scaled game time.
 namespace UnityEngine
 {
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 

@@ -11,7 +11,6 @@ namespace Zenject
         public object instance;
         public bool hasInstance;
         public bool cached;
-        public bool nonLazy;
         private bool _creating;
 
         public object GetInstance(DiContainer container)

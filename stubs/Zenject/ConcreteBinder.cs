@@ -10,12 +10,6 @@ namespace Zenject
             _binding = binding;
         }
 
-        public ConcreteBinder<TContract> To<TImpl>() where TImpl : TContract
-        {
-            _binding.concrete = typeof(TImpl);
-            return this;
-        }
-
         public ConcreteBinder<TContract> FromInstance(TContract instance)
         {
             if (instance == null)
@@ -31,18 +25,6 @@ namespace Zenject
         public ConcreteBinder<TContract> AsSingle()
         {
             _binding.cached = true;
-            return this;
-        }
-
-        public ConcreteBinder<TContract> AsCached()
-        {
-            _binding.cached = true;
-            return this;
-        }
-
-        public ConcreteBinder<TContract> NonLazy()
-        {
-            _binding.nonLazy = true;
             return this;
         }
     }

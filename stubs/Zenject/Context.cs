@@ -6,8 +6,6 @@ namespace Zenject
 {
     public abstract class Context : MonoBehaviour
     {
-        public List<MonoInstaller> installers = new List<MonoInstaller>();
-
         public DiContainer Container { get; protected set; }
 
         protected void Install(IEnumerable<MonoInstaller> toRun)
@@ -19,7 +17,6 @@ namespace Zenject
                     installer.InstallInto(Container);
                 }
             }
-            Container.ResolveNonLazy();
         }
     }
 }

@@ -24,8 +24,6 @@ namespace Zenject
             BindInstance(this);
         }
 
-        public DiContainer ParentContainer => _parent;
-
         public ConcreteBinder<T> Bind<T>()
         {
             return NewBinder<T>(new[] { typeof(T) });
@@ -34,11 +32,6 @@ namespace Zenject
         public ConcreteBinder<T> BindInstance<T>(T instance)
         {
             return Bind<T>().FromInstance(instance);
-        }
-
-        public ConcreteBinder<T> BindInterfacesAndSelfTo<T>()
-        {
-            return NewBinder<T>(new[] { typeof(T) }.Concat(typeof(T).GetInterfaces()));
         }
 
         private ConcreteBinder<T> NewBinder<T>(IEnumerable<Type> contracts)
@@ -51,17 +44,7 @@ namespace Zenject
 
         public T Resolve<T>()
         {
-            return (T)Resolve(typeof(T));
-        }
-
-        public object Resolve(Type type)
-        {
-            return Resolve(type, "a Resolve call");
-        }
-
-        public T TryResolve<T>() where T : class
-        {
-            return TryResolve(typeof(T), out var value) ? (T)value : null;
+            return (T)Resolve(typeof(T), "a Resolve call");
         }
 
         public void Inject(object target)
@@ -80,18 +63,16 @@ namespace Zenject
             {
                 foreach (var field in type.GetFields(Members))
                 {
-                    var attr = field.GetCustomAttribute<InjectAttribute>();
-                    if (attr != null)
+                    if (field.GetCustomAttribute<InjectAttribute>() != null)
                     {
-                        field.SetValue(target, ResolveMember(field.FieldType, attr.Optional, null, $"field {field.Name} of {target.GetType().Name}"));
+                        field.SetValue(target, Resolve(field.FieldType, $"field {field.Name} of {target.GetType().Name}"));
                     }
                 }
                 foreach (var prop in type.GetProperties(Members))
                 {
-                    var attr = prop.GetCustomAttribute<InjectAttribute>();
-                    if (attr != null)
+                    if (prop.GetCustomAttribute<InjectAttribute>() != null)
                     {
-                        prop.SetValue(target, ResolveMember(prop.PropertyType, attr.Optional, null, $"property {prop.Name} of {target.GetType().Name}"));
+                        prop.SetValue(target, Resolve(prop.PropertyType, $"property {prop.Name} of {target.GetType().Name}"));
                     }
                 }
             }
@@ -100,35 +81,25 @@ namespace Zenject
             {
                 foreach (var method in type.GetMethods(Members))
                 {
-                    var attr = method.GetCustomAttribute<InjectAttribute>(true);
-                    if (attr != null && called.Add(method.GetBaseDefinition()))
+                    if (method.GetCustomAttribute<InjectAttribute>(true) != null && called.Add(method.GetBaseDefinition()))
                     {
-                        var args = ResolveArgs(method.GetParameters(), attr.Optional, $"method {method.Name} of {target.GetType().Name}");
+                        var args = ResolveArgs(method.GetParameters(), $"method {method.Name} of {target.GetType().Name}");
                         InvokeUnwrapped(() => method.Invoke(target, args));
                     }
                 }
             }
         }
 
-        public void InjectGameObject(GameObject gameObject)
-        {
-            InjectHierarchy(gameObject, false);
-        }
-
-        internal void InjectHierarchy(GameObject gameObject, bool skipContextParts)
+        // Contexts and installers are left out.
+        internal void InjectHierarchy(GameObject gameObject)
         {
             foreach (var behaviour in gameObject.GetComponentsInChildren<MonoBehaviour>(true))
             {
-                if (!(skipContextParts && (behaviour is Context || behaviour is MonoInstaller)))
+                if (!(behaviour is Context || behaviour is MonoInstaller))
                 {
                     Inject(behaviour);
                 }
             }
-        }
-
-        public T Instantiate<T>()
-        {
-            return (T)Instantiate(typeof(T));
         }
 
         public object Instantiate(Type type)
@@ -147,64 +118,11 @@ namespace Zenject
             }
             else
             {
-                var args = ResolveArgs(ctor.GetParameters(), false, $"constructor of {type.Name}");
+                var args = ResolveArgs(ctor.GetParameters(), $"constructor of {type.Name}");
                 instance = InvokeUnwrapped(() => ctor.Invoke(args));
             }
             Inject(instance);
             return instance;
-        }
-
-        public GameObject InstantiatePrefab(GameObject prefab)
-        {
-            return InstantiatePrefab(prefab, null);
-        }
-
-        // The clone is made while the prefab is inactive, so its Awake runs only after injection.
-        public GameObject InstantiatePrefab(GameObject prefab, Transform parent)
-        {
-            bool wasActive = prefab.activeSelf;
-            prefab.SetActive(false);
-            GameObject clone;
-            try
-            {
-                clone = parent != null ? UnityEngine.Object.Instantiate(prefab, parent) : UnityEngine.Object.Instantiate(prefab);
-            }
-            finally
-            {
-                prefab.SetActive(wasActive);
-            }
-            InjectGameObject(clone);
-            clone.SetActive(wasActive);
-            return clone;
-        }
-
-        public T InstantiatePrefabForComponent<T>(UnityEngine.Object prefab)
-        {
-            return InstantiatePrefabForComponent<T>(prefab, null);
-        }
-
-        public T InstantiatePrefabForComponent<T>(UnityEngine.Object prefab, Transform parent)
-        {
-            var gameObject = prefab as GameObject ?? (prefab as Component)?.gameObject;
-            if (gameObject == null)
-            {
-                throw new ZenjectException($"InstantiatePrefabForComponent<{typeof(T).Name}> needs a GameObject or Component prefab");
-            }
-            var clone = InstantiatePrefab(gameObject, parent);
-            var component = clone.GetComponentInChildren<T>(true);
-            if (component == null)
-            {
-                throw new ZenjectException($"Prefab '{gameObject.name}' has no component '{typeof(T)}'");
-            }
-            return component;
-        }
-
-        internal void ResolveNonLazy()
-        {
-            foreach (var binding in _bindings.Where(b => b.nonLazy).ToList())
-            {
-                binding.GetInstance(this);
-            }
         }
 
         private object Resolve(Type type, string requester)
@@ -244,10 +162,10 @@ namespace Zenject
             return Resolve(type, requester);
         }
 
-        private object[] ResolveArgs(ParameterInfo[] parameters, bool optional, string requester)
+        private object[] ResolveArgs(ParameterInfo[] parameters, string requester)
         {
             return parameters
-                .Select(p => ResolveMember(p.ParameterType, optional || p.HasDefaultValue, p.HasDefaultValue ? p.DefaultValue : null, $"parameter {p.Name} of {requester}"))
+                .Select(p => ResolveMember(p.ParameterType, p.HasDefaultValue, p.HasDefaultValue ? p.DefaultValue : null, $"parameter {p.Name} of {requester}"))
                 .ToArray();
         }
 

@@ -6,6 +6,5 @@ namespace Zenject
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Constructor)]
     public class InjectAttribute : Attribute
     {
-        public bool Optional { get; set; }
     }
 }

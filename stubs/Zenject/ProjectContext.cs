@@ -1,6 +1,4 @@
 // Stand-in for Zenject.ProjectContext (Zenject), for running the game headless.
-using System;
-using System.Linq;
 using UnityEngine;
 
 namespace Zenject
@@ -8,8 +6,6 @@ namespace Zenject
     public class ProjectContext : Context
     {
         private static ProjectContext _instance;
-
-        public static bool HasInstance => _instance != null;
 
         public static ProjectContext Instance
         {
@@ -57,19 +53,9 @@ namespace Zenject
             _instance = context;
             context.Container = new DiContainer();
 
-            var cloneInstallers = clone.GetComponentsInChildren<MonoInstaller>(true);
-            var prefabInstallers = prefab != null ? prefab.GetComponentsInChildren<MonoInstaller>(true) : new MonoInstaller[0];
-            context.Install(context.installers.Count == 0
-                ? cloneInstallers
-                : context.installers.Select(i => RemapToClone(i, prefabInstallers, cloneInstallers)).ToList());
-            context.Container.InjectHierarchy(clone, true);
+            context.Install(clone.GetComponentsInChildren<MonoInstaller>(true));
+            context.Container.InjectHierarchy(clone);
             clone.SetActive(true);
-        }
-
-        private static MonoInstaller RemapToClone(MonoInstaller installer, MonoInstaller[] prefabInstallers, MonoInstaller[] cloneInstallers)
-        {
-            int index = Array.IndexOf(prefabInstallers, installer);
-            return index >= 0 && Array.IndexOf(cloneInstallers, installer) < 0 ? cloneInstallers[index] : installer;
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for Zenject.SceneContext (Zenject), for running the game headless.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Zenject
@@ -11,11 +10,10 @@ namespace Zenject
         private void Awake()
         {
             Container = new DiContainer(ProjectContext.Instance.Container);
-            IEnumerable<MonoInstaller> toRun = installers.Count > 0 ? installers : GetComponentsInChildren<MonoInstaller>(true);
-            Install(toRun);
+            Install(GetComponentsInChildren<MonoInstaller>(true));
             foreach (var root in gameObject.scene.GetRootGameObjects())
             {
-                Container.InjectHierarchy(root, true);
+                Container.InjectHierarchy(root);
             }
         }
     }

@@ -8,8 +8,7 @@ namespace Zenject
     {
         private class Subscription
         {
-            public Delegate callback;
-            public Action<object> invoke;
+            public Action callback;
         }
 
         private readonly Dictionary<Type, List<Subscription>> _signals = new Dictionary<Type, List<Subscription>>();
@@ -23,45 +22,25 @@ namespace Zenject
             _signals.Add(signalType, new List<Subscription>());
         }
 
-        public bool IsSignalDeclared<TSignal>()
-        {
-            return _signals.ContainsKey(typeof(TSignal));
-        }
-
-        public void Fire<TSignal>()
-        {
-            Fire((TSignal)Activator.CreateInstance(typeof(TSignal)));
-        }
-
         // Iterates over a snapshot; a callback removed during the fire is skipped if not yet called.
-        public void Fire<TSignal>(TSignal signal)
+        public void Fire<TSignal>()
         {
             var subscriptions = Declared(typeof(TSignal), "Fired");
             foreach (var subscription in subscriptions.ToArray())
             {
                 if (subscriptions.Contains(subscription))
                 {
-                    subscription.invoke(signal);
+                    subscription.callback();
                 }
             }
         }
 
         public void Subscribe<TSignal>(Action callback)
         {
-            Add(typeof(TSignal), callback, _ => callback());
-        }
-
-        public void Subscribe<TSignal>(Action<TSignal> callback)
-        {
-            Add(typeof(TSignal), callback, s => callback((TSignal)s));
+            Add(typeof(TSignal), callback);
         }
 
         public void Unsubscribe<TSignal>(Action callback)
-        {
-            Remove(typeof(TSignal), callback, true);
-        }
-
-        public void Unsubscribe<TSignal>(Action<TSignal> callback)
         {
             Remove(typeof(TSignal), callback, true);
         }
@@ -71,22 +50,17 @@ namespace Zenject
             Remove(typeof(TSignal), callback, false);
         }
 
-        public void TryUnsubscribe<TSignal>(Action<TSignal> callback)
-        {
-            Remove(typeof(TSignal), callback, false);
-        }
-
-        private void Add(Type signalType, Delegate callback, Action<object> invoke)
+        private void Add(Type signalType, Action callback)
         {
             var subscriptions = Declared(signalType, "Subscribed to");
             if (subscriptions.Exists(s => s.callback.Equals(callback)))
             {
                 throw new ZenjectException($"Callback {callback.Method.Name} is already subscribed to signal '{signalType}'");
             }
-            subscriptions.Add(new Subscription { callback = callback, invoke = invoke });
+            subscriptions.Add(new Subscription { callback = callback });
         }
 
-        private void Remove(Type signalType, Delegate callback, bool mustExist)
+        private void Remove(Type signalType, Action callback, bool mustExist)
         {
             var subscriptions = Declared(signalType, "Unsubscribed from");
             int index = subscriptions.FindIndex(s => s.callback.Equals(callback));

@@ -21,7 +21,7 @@ namespace DG.Tweening.Core
             {
                 // The driver was destroyed with everything else (UnityHost.Reset): the tweens of that world go too.
                 if (!ReferenceEquals(_driver, null))
-                    KillAll(false);
+                    KillAll();
                 var go = new GameObject("[DOTween]");
                 Object.DontDestroyOnLoad(go);
                 _driver = go.AddComponent<DOTweenComponent>();
@@ -36,7 +36,7 @@ namespace DG.Tweening.Core
             for (int i = 0; i < count; i++)
             {
                 Tween t = _tweens[i];
-                if (!t.active || t.parent != null || !t.playing)
+                if (!t.active || t.parent != null)
                     continue;
                 if (t.TargetDestroyed)
                 {
@@ -49,19 +49,14 @@ namespace DG.Tweening.Core
             _tweens.RemoveAll(t => !t.active || t.parent != null);
         }
 
-        internal static int Kill(object target, bool complete)
+        internal static void KillAll()
         {
-            int killed = 0;
             foreach (Tween t in _tweens.ToArray())
             {
-                if (!t.active || t.parent != null || (target != null && !ReferenceEquals(t.target, target)))
+                if (!t.active || t.parent != null)
                     continue;
-                t.Kill(complete);
-                killed++;
+                t.Kill();
             }
-            return killed;
         }
-
-        internal static int KillAll(bool complete) => Kill(null, complete);
     }
 }

@@ -13,11 +13,7 @@ namespace UnityEngine.SceneManagement
             _handle = handle;
         }
 
-        public int handle => _handle;
         public string name => SceneRegistry.NameOf(_handle);
-        public bool isLoaded => name != null;
-
-        public bool IsValid() => isLoaded;
 
         public GameObject[] GetRootGameObjects()
         {
@@ -30,8 +26,6 @@ namespace UnityEngine.SceneManagement
             return roots.ToArray();
         }
 
-        public static bool operator ==(Scene a, Scene b) => a._handle == b._handle;
-        public static bool operator !=(Scene a, Scene b) => a._handle != b._handle;
         public bool Equals(Scene other) => _handle == other._handle;
         public override bool Equals(object other) => other is Scene s && Equals(s);
         public override int GetHashCode() => _handle;

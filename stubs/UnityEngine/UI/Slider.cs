@@ -12,18 +12,6 @@ namespace UnityEngine.UI
         [SerializeField]
         private float m_Value;
 
-        public float minValue
-        {
-            get => m_MinValue;
-            set => m_MinValue = value;
-        }
-
-        public float maxValue
-        {
-            get => m_MaxValue;
-            set => m_MaxValue = value;
-        }
-
         public float value
         {
             get => m_Value;
