@@ -33,9 +33,6 @@ namespace Example
                 element.level = chapter;
                 Build.Set(element, "boyLevelImage", Build.BlankSprite());
                 menuElements.elements.Add(element);
-                // A chapter counts as fully played once its ending was reached in any playthrough.
-                if (chapter.progressVars.Length == 0)
-                    chapter.progressVars = new[] { Build.Asset<GenderTextModel>(chapter.name.ToLower() + "_end") };
             }
             unlockAudio = Build.Asset<AudioModel>("UnlockAudio");
 

@@ -75,7 +75,8 @@ namespace Example
             chapter.description = title;
             chapter.chargeTickets = new TextAsset[0];
             chapter.cardMissions = new ObreVo.Card.Models.CardMissionBase[0];
-            chapter.progressVars = new GenderTextModel[0];
+            // A chapter counts as fully played once its ending was reached in any playthrough.
+            chapter.progressVars = new[] { Build.Asset<GenderTextModel>(chapter.name.ToLower() + "_end") };
             string ink = "ink/chapter" + id + ".json";
             if (File.Exists(Path.Combine(dataDir, ink)))
                 chapter.inkJsonAsset = Text(ink);

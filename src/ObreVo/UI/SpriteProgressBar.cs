@@ -3,21 +3,20 @@ using UnityEngine;
 namespace ObreVo.UI
 {
     /// <summary>
-    /// Bar filled by scaling fillTransform along x. Its pivot should sit at the bar's left edge
-    /// (e.g. a parent of the fill sprite), and its scale as placed counts as full.
+    /// Bar filled by scaling fillSprite's transform along x. Its pivot should sit at the bar's
+    /// left edge, and its scale as placed counts as full.
     /// </summary>
     public class SpriteProgressBar : ProgressBarBase
     {
         [Header("Elements")]
         public SpriteRenderer fillSprite;
-        public Transform fillTransform;
 
         private float _fullScaleX;
         private bool _isScaleRead;
 
         protected override void UpdateView()
         {
-            Transform fill = fillTransform != null ? fillTransform : fillSprite.transform;
+            Transform fill = fillSprite.transform;
             if (!_isScaleRead)
             {
                 _fullScaleX = fill.localScale.x;

@@ -1,3 +1,4 @@
+using Engine.Unity.Colors;
 using TMPro;
 using UnityEngine;
 
@@ -7,16 +8,12 @@ namespace Engine.Unity.Graphics
     {
         public static void SetAlpha(this SpriteRenderer renderer, float alpha)
         {
-            Color color = renderer.color;
-            color.a = alpha;
-            renderer.color = color;
+            renderer.color = renderer.color.WithAlpha(alpha);
         }
 
         public static void SetAlpha(this TMP_Text text, float alpha)
         {
-            Color color = text.color;
-            color.a = alpha;
-            text.color = color;
+            text.color = text.color.WithAlpha(alpha);
         }
     }
 }

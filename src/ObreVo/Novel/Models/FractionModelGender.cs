@@ -11,7 +11,7 @@ namespace ObreVo.Novel.Models
 
 		public override FractionModel GetByGender(PlayerGender gender)
 		{
-			// Any gender other than Male, including None, gets the female variant.
+			// Any gender other than Boy, including None, gets the female variant.
 			return gender == PlayerGender.Boy ? male : female;
 		}
 	}

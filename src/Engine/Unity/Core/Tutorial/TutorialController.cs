@@ -23,8 +23,8 @@ namespace Engine.Unity.Core.Tutorial
             Action layer_onFinished = () => finished.TrySetResult(true);
             layer.onFinished += layer_onFinished;
 
+            // PrepareLayer activates the layer.
             layer.PrepareLayer();
-            layer.gameObject.SetActive(true);
             await layer.Show();
             await finished.Task;
 
