@@ -51,10 +51,10 @@ namespace Example
             finishModel = Build.Asset<FinishMenuModel>("FinishMenuModel");
             finishModel.elements = new[]
             {
-                Outcome("Family", "rel_family", narrator,
+                Outcome("Family", "family_good", narrator,
                     "Your family trusts you again.", "He came home for good.", "She came home for good.",
                     "Your family drifted away.", "He stayed a stranger at home.", "She stayed a stranger at home."),
-                Outcome("Friends", "rel_friends", narrator,
+                Outcome("Friends", "friends_good", narrator,
                     "Your friends stand with you.", "He never walked alone.", "She never walked alone.",
                     "Your friends moved on.", "He walked the nights alone.", "She walked the nights alone."),
             };

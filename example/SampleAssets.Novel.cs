@@ -65,7 +65,7 @@ namespace Example
                 eventSchelduler.eventTypes.Add(model);
             }
 
-            relVariables = new[] { "rel_family", "rel_friends", "rel_couple", "rel_class" }
+            relVariables = new[] { "rel_family", "rel_friends", "rel_couple", "rel_class", "family_good", "friends_good" }
                 .Select(name => Build.Asset<ScriptableValue>(name)).ToArray();
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Engine.Unity.Core.Loading;
 using Engine.Unity.Core.Transition;
 using ObreVo.Models;
@@ -40,7 +41,7 @@ namespace Example
             progressLoading = Loading("ProgressLoading", true);
             defenderLoading = Loading("DefenderLoading", true);
 
-            chapters = new[] { Chapter(1, "Chapter 1"), Chapter(2, "Chapter 2") };
+            chapters = new[] { Chapter(1, "Chapter 1", "chapter1_help", "chapter1_end"), Chapter(2, "Chapter 2", "chapter2_end") };
             levelSequence = Build.Asset<LevelSequence>("LevelSequence");
             levelSequence.levels = chapters;
 
@@ -67,7 +68,7 @@ namespace Example
             return Build.Set(loadingType, "_withLoadingScreen", withLoadingScreen);
         }
 
-        private static NovelChapter Chapter(int id, string title)
+        private static NovelChapter Chapter(int id, string title, params string[] progressVars)
         {
             var chapter = Build.Asset<NovelChapter>("Chapter" + id);
             chapter.levelId = id;
@@ -75,8 +76,8 @@ namespace Example
             chapter.description = title;
             chapter.chargeTickets = new TextAsset[0];
             chapter.cardMissions = new ObreVo.Card.Models.CardMissionBase[0];
-            // A chapter counts as fully played once its ending was reached in any playthrough.
-            chapter.progressVars = new[] { Build.Asset<GenderTextModel>(chapter.name.ToLower() + "_end") };
+            // The ink variables of these names that any playthrough has set make the chapter's progress.
+            chapter.progressVars = progressVars.Select(Build.Asset<GenderTextModel>).ToArray();
             string ink = "ink/chapter" + id + ".json";
             if (File.Exists(Path.Combine(dataDir, ink)))
                 chapter.inkJsonAsset = Text(ink);

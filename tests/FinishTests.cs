@@ -18,7 +18,7 @@ namespace Tests
                 u.levelIndex = 1;
                 u.isFinishGame = true;
                 u.player.gender = gender;
-                u.novelVariables = new Dictionary<string, object> { ["rel_family"] = family, ["rel_friends"] = 0 };
+                u.novelVariables = new Dictionary<string, object> { ["family_good"] = family, ["friends_good"] = 0 };
             }, g => g.progressVars.AddRange(progressVars));
             Assert.Equal("FinishGame", scene);
         }
@@ -39,7 +39,7 @@ namespace Tests
         [Fact]
         public void TotalBarAnimatesToTheAverageAndDetailsShowEachChapter()
         {
-            StartFinished(progressVars: "chapter1_end");
+            StartFinished(progressVars: new[] { "chapter1_help", "chapter1_end" });
             Assert.Equal(0.5f, Object.FindObjectOfType<SpriteProgressBar>().progress, 3);
 
             Do("click Details");

@@ -205,7 +205,7 @@ namespace Tests
         [InlineData(true, 2)]
         public void OpeningTheBookRecordsTheSeenSectionsAndClearsTheMarker(bool chapter1Done, int available)
         {
-            StartInMenu(global: g => { if (chapter1Done) g.progressVars.Add("chapter1_end"); });
+            StartInMenu(global: g => { if (chapter1Done) g.progressVars.AddRange(new[] { "chapter1_help", "chapter1_end" }); });
             Assert.True(Shown("BookNews"));
 
             Do("click Book");

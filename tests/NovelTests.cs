@@ -22,25 +22,25 @@ namespace Tests
         /// <summary>
         /// A new game through the cutscene to chapter 1's first line.
         /// </summary>
-        private void StartChapter1()
+        private void StartChapter1(System.Action<ObreVo.Models.Save.GlobalData> prepareGlobal = null)
         {
-            StartGame();
+            StartGame(prepareGlobal: prepareGlobal);
             Do("click Continue");
         }
 
         /// <summary>
         /// Chapter 1 up to its first choice.
         /// </summary>
-        private void PlayToFirstChoice()
+        private void PlayToFirstChoice(System.Action<ObreVo.Models.Save.GlobalData> prepareGlobal = null)
         {
-            StartChapter1();
+            StartChapter1(prepareGlobal);
             Tap(7);
         }
 
-        private void PlayToCards()
+        private void PlayToCards(string firstChoice = "Choice1", System.Action<ObreVo.Models.Save.GlobalData> prepareGlobal = null)
         {
-            PlayToFirstChoice();
-            Do("click Choice1");
+            PlayToFirstChoice(prepareGlobal);
+            Do("click " + firstChoice);
             Tap(2);
             Do("wait 6");
             Tap();
@@ -157,6 +157,25 @@ namespace Tests
             Assert.Equal("MainMenu", scene);
             Assert.Equal(1, savedUser.levelIndex);
             Assert.Null(savedUser.novelLevel.storyJsonState);
+        }
+
+        [Theory]
+        [InlineData("Choice1", 1f, 2)]
+        [InlineData("Choice2", 0.5f, 1)]
+        public void ChapterPlayedToItsEndRecordsItsProgressVarsAndOpensTheBook(string firstChoice, float progress, int bookSections)
+        {
+            PlayToCards(firstChoice, global => global.tutorial.cardSwap = global.tutorial.cardFinishScreen = global.tutorial.chargeDefenderInMenu = true);
+            Do("swipe right");
+            Do("swipe right");
+            Do("swipe right");
+            Do("click Continue");
+            Tap(2);
+
+            Assert.Equal("MainMenu", scene);
+            Assert.Equal(progress, Object.FindObjectOfType<ObreVo.Models.GameInfo>().GetChapterProgress(SampleAssets.chapters[0]));
+            Do("wait 2");
+            Do("click Book");
+            Assert.Equal(bookSections, texts.Count(t => t.StartsWith("SectionText")));
         }
 
         [Fact]

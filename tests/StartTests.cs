@@ -32,7 +32,7 @@ namespace Tests
                 user.levelIndex = save == "card" ? 0 : 1;
                 user.isFinishGame = save == "finished";
                 // A finished game has its outcome variables saved.
-                user.novelVariables = new Dictionary<string, object> { ["rel_family"] = 0, ["rel_friends"] = 0 };
+                user.novelVariables = new Dictionary<string, object> { ["family_good"] = 0, ["friends_good"] = 0 };
                 user.novelLevel.cardChatName = save == "card" || save == "finished" ? "Mission1" : null;
                 user.novelLevel.storyJsonState = save == "story" ? ChapterStartState() : null;
             });

@@ -2,6 +2,10 @@ VAR rel_family = 0
 VAR rel_friends = 0
 VAR rel_couple = 0
 VAR rel_class = 0
+VAR family_good = 0
+VAR friends_good = 0
+VAR chapter1_help = false
+VAR chapter1_end = false
 EXTERNAL isBoy()
 EXTERNAL isDefenderFull()
 
@@ -15,6 +19,7 @@ Alex: Will you help me with the project?
 Player: Hmm, let me think.
 * [Sure @good]
     ~ rel_friends += 1
+    ~ chapter1_help = true
     Alex: Thanks, you are the best! # happy
 * [No way @bad]
     ~ rel_friends -= 1
@@ -26,5 +31,6 @@ Player: Where do I go? # choice_timer
 * [Freeze] Player: I freeze on the spot.
 - The day's mission starts. # Cards Mission1
 The mission is over. # Location school
+~ chapter1_end = true
 That was chapter one.
 -> END

@@ -2,6 +2,9 @@ VAR rel_family = 0
 VAR rel_friends = 0
 VAR rel_couple = 0
 VAR rel_class = 0
+VAR family_good = 0
+VAR friends_good = 0
+VAR chapter2_end = false
 EXTERNAL isBoy()
 EXTERNAL isDefenderFull()
 
@@ -15,5 +18,13 @@ Player: Let me see.
     Alex: Great! # happy
 * [No @bad]
     Alex: Too bad. # sad
-- The story ends here.
+-
+{rel_family > 0:
+    ~ family_good = 1
+}
+{rel_friends > 0:
+    ~ friends_good = 1
+}
+~ chapter2_end = true
+The story ends here.
 -> END

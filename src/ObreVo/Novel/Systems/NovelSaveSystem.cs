@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Engine.Unity.Models;
+using ObreVo.Models;
 using ObreVo.Models.Save;
 using ObreVo.Novel.Models;
 using UnityEngine;
@@ -9,7 +10,8 @@ namespace ObreVo.Novel.Systems
 {
     /// <summary>
     /// Keeps the chapter in the user save: the story restarts from the saved ink state and level
-    /// data, and both are written back at every step, choice and explicit save.
+    /// data, and both are written back at every step, choice and explicit save, with the chapter's
+    /// progress vars that the story has set.
     /// </summary>
     public class NovelSaveSystem : NovelSystem
     {
@@ -17,11 +19,15 @@ namespace ObreVo.Novel.Systems
         public ScriptableValue[] variables = new ScriptableValue[0];
 
         private UserSaveModel _userData;
+        private GlobalSaveModel _globalData;
+        private GameInfo _gameInfo;
 
         [Inject]
-        public void Construct(UserSaveModel userData)
+        public void Construct(UserSaveModel userData, GlobalSaveModel globalData, GameInfo gameInfo)
         {
             _userData = userData;
+            _globalData = globalData;
+            _gameInfo = gameInfo;
         }
 
         public void InitStory(ParsedStory parsedStory)
@@ -78,6 +84,32 @@ namespace ObreVo.Novel.Systems
                 file.novelVariables[variable.name] = story.inkStory.variablesState[variable.name];
             }
             _userData.Save();
+            SaveProgress();
+        }
+
+        /// <summary>
+        /// A progress var is reached once the ink variable of the same name is true or a number
+        /// other than 0; it is kept in the global save, so it outlives a new game.
+        /// </summary>
+        private void SaveProgress()
+        {
+            List<string> progressVars = _globalData.file.progressVars;
+            bool isChanged = false;
+            foreach (var progressVar in _gameInfo.GetCurrentLevel().progressVars)
+            {
+                object value = story.inkStory.variablesState[progressVar.name];
+                bool isSet = value is bool flag ? flag : value is int number ? number != 0 : value is float real && real != 0f;
+                if (isSet && !progressVars.Contains(progressVar.name))
+                {
+                    progressVars.Add(progressVar.name);
+                    isChanged = true;
+                }
+            }
+
+            if (isChanged)
+            {
+                _globalData.Save();
+            }
         }
     }
 }
