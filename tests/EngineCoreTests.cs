@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using DG.Tweening;
 using Eldeza.Tools;
@@ -31,6 +33,11 @@ namespace Tests
             reloaded.ClearData();
             model.Load();
             Assert.True(model.file.soundIsOn);
+
+            // A file edited to hold a type that no save holds is refused.
+            using (var stream = File.Create(Path.Combine(dataPath, "save_file")))
+                new BinaryFormatter().Serialize(stream, new System.Version(1, 0));
+            Assert.Throws<SerializationException>(() => model.Load());
         }
 
         [Fact]

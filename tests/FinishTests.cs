@@ -34,6 +34,9 @@ namespace Tests
             Assert.Contains("TopText: " + top, shown);
             Assert.Equal(new[] { familyTitle, "Title: Your friends moved on." }, shown.Where(t => t.StartsWith("Title:")));
             Assert.Contains(familyText, shown);
+            // The cards stand before the content's two last children, the total and the buttons.
+            Transform content = GameObject.Find("Content").transform;
+            Assert.Equal(new[] { "TopText", "Outcome(Clone)", "Outcome(Clone)", "Total", "Buttons" }, Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).name));
         }
 
         [Fact]

@@ -5,9 +5,9 @@ using StbImageSharp;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : IDisposable
     {
-        private readonly byte[] _bytes;
+        private byte[] _bytes;
 
         public WWW(string url)
         {
@@ -41,5 +41,8 @@ namespace UnityEngine
         }
 
         public Texture2D textureNonReadable => texture;
+
+        // Releases the data read; textures made before stay valid.
+        public void Dispose() => _bytes = null;
     }
 }

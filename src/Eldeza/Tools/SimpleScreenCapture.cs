@@ -10,8 +10,8 @@ namespace Eldeza.Tools
         public string screenshotFolderName = "Screenshots";
 
         /// <summary>
-        /// Runs in the editor whenever inspector values change, so the folder exists before any
-        /// capture; a no-op if it already exists.
+        /// Runs in the editor whenever inspector values change; a no-op if the folder already
+        /// exists. Outside the editor MakeScreenShot creates it.
         /// </summary>
         private void OnValidate()
         {
@@ -25,6 +25,7 @@ namespace Eldeza.Tools
 
         public void MakeScreenShot()
         {
+            StartInit();
             // Frame count padded to at least four digits, so frame 7 gives "0007_shot.png"; shots
             // taken in the same frame overwrite each other.
             string path = string.Format("{0}/{1:D04}_shot.png", screenshotFolderName, Time.frameCount);

@@ -33,6 +33,7 @@ namespace ObreVo.Card.UI
 
         public void ResetElement()
         {
+            _tween.Kill();
             leftChoiceText.gameObject.SetActive(false);
             rightChoiceText.gameObject.SetActive(false);
 

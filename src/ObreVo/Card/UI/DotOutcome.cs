@@ -28,10 +28,11 @@ namespace ObreVo.Card.UI
 
         public override void ResetElement()
         {
+            _tween.Kill();
             sprite.SetAlpha(0);
 
             gameObject.SetActive(false);
-            // Resets position instantly; a Hide tween in flight is not killed here.
+            // Resets position instantly, after any tween in flight was killed above.
             sprite.transform.localPosition = startPositionT.localPosition;
     
         }

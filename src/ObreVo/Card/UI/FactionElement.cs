@@ -61,6 +61,7 @@ namespace ObreVo.Card.UI
             }
 
             _progressTween.Kill();
+            _pictureProgressTween.Kill();
             _finishProgressTween.Kill();
 
             var delta = progress - progressBar.progress;

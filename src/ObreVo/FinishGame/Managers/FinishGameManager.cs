@@ -137,8 +137,9 @@ namespace ObreVo.FinishGame.Managers
         {
             FinishUIElement createdObject = Instantiate(finishUIElementPrefab, scrollContent);
             createdObject.Init(elementModel, _gameInfo.playerGender);
-            // Computed after Instantiate, so childCount already includes the new card.
-            int childIndex = scrollContent.childCount - elementIndexOffset;
+            // Computed after Instantiate, so childCount already includes the new card, which is
+            // not counted among the trailing children.
+            int childIndex = scrollContent.childCount - 1 - elementIndexOffset;
             createdObject.transform.SetSiblingIndex(childIndex);
         }
 

@@ -35,9 +35,10 @@ namespace ObreVo.Models.Animators
 
             if (_mainTween != null)
             {
-                // Killing the old sequence does not stop the move tween it spawned;
-                // AnimateMoveText kills that when it runs.
+                // Killing the old sequence does not stop the move tween it spawned, so that is
+                // killed too, before the cancel fade.
                 _mainTween.Kill();
+                _moveTween.Kill();
                 outputTween.Append(textMesh.DOFade(0, cancelHideDuration));
             }
 

@@ -171,7 +171,7 @@ namespace ObreVo.Novel.Location
             // The path is passed through PathHelper.Validate here, but the synchronous LoadTexture
             // uses the raw path.
             imagePath = PathHelper.Validate(imagePath);
-            var www = new WWW(imagePath);
+            using var www = new WWW(imagePath);
             await www;
 
             // The texture is non-readable, so its pixels cannot be read back on the CPU.
@@ -195,7 +195,7 @@ namespace ObreVo.Novel.Location
         
         private Texture LoadTexture()
         {
-            WWW www = new WWW(imagePath);
+            using WWW www = new WWW(imagePath);
             
             while (!www.isDone)
             { }

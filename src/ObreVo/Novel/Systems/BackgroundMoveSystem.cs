@@ -46,6 +46,7 @@ namespace ObreVo.Novel.Systems
             if (moveTarget.Equals(_currentMoveTarget))
             {
                 await Task.CompletedTask;
+                return;
             }
             // Stored before the tween starts, so it holds the latest request even while an earlier
             // move is still animating.

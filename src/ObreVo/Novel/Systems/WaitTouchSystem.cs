@@ -69,6 +69,7 @@ namespace ObreVo.Novel.Systems
 
         private void OnDestroy()
         {
+            _signalBus.TryUnsubscribe<TouchSignal>(TouchScreenHandler);
             ClearEvent();
         }
     }

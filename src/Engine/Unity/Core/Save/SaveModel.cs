@@ -14,7 +14,7 @@ namespace Engine.Unity.Core.Save
         public override void Save()
         {
             BinaryFormatter binaryFormatter = new BinaryFormatter();
-            FileStream fileStream = new FileStream(GetPath(), FileMode.Create);
+            using FileStream fileStream = new FileStream(GetPath(), FileMode.Create);
 
             binaryFormatter.Serialize(fileStream, file);
             fileStream.Close();
@@ -25,7 +25,8 @@ namespace Engine.Unity.Core.Save
             if (File.Exists(GetPath()))
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
-                FileStream fileStream = new FileStream(GetPath(), FileMode.Open);
+                binaryFormatter.Binder = new SaveTypeBinder(typeof(T).Assembly);
+                using FileStream fileStream = new FileStream(GetPath(), FileMode.Open);
 
                 _file = binaryFormatter.Deserialize(fileStream) as T;
                 fileStream.Close();

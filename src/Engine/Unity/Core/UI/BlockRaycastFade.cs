@@ -51,8 +51,8 @@ namespace Engine.Unity.Core.UI
         public void ResetElement()
         {
             _sequence.Kill(false);
-            // This fade is not stored in _sequence, so a later Show does not stop it.
-            fadeSprite.DOFade(0,duration);
+            // This fade is stored in _sequence, so a later Show stops it.
+            _sequence = DOTween.Sequence().Append(fadeSprite.DOFade(0,duration));
             gameObject.SetActive(false);
         }
     }
