@@ -44,9 +44,9 @@ namespace Engine.Core.Asyncs
 
                 _actions.Clear();
 
-                foreach (var i in _invokes)
+                foreach (var action in _invokes)
                 {
-                    i.Invoke();
+                    action.Invoke();
                 }
 
                 _invokes.Clear();

@@ -12,14 +12,12 @@ namespace Engine.Unity.Core
     {
         public static TAsset LoadAssetByGuid<TAsset>(string guid) where TAsset : Object
         {
-            return (TAsset)null;
+            return null;
         }
         
         public static List<TAsset> LoadAssetsAtPath<TAsset>(string path) where TAsset : Object
         {
-            List<TAsset> objects = new List<TAsset>();
-
-            return objects;
+            return new List<TAsset>();
         }
 
         public static List<T> LoadAssets<T>() where T : Object

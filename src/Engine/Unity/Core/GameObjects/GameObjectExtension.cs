@@ -28,8 +28,8 @@ namespace Engine.Unity.Core.GameObjects
         {
             foreach (var type in types)
             {
-                var e = component.GetComponent(type);
-                if (e == null)
+                var typeComponent = component.GetComponent(type);
+                if (typeComponent == null)
                 {
                     Debug.Log("Doesn't have " + type + " component");
                     return false;

@@ -72,9 +72,9 @@ namespace Engine.Unity.Core.Loading
             // once. An empty tips array throws here.
             _tipsRange = GenerateTipsRange(tips.Length);
 
-            var currentRange = _tipsRange[0];
+            var tipIndex = _tipsRange[0];
             tipText.alpha = 1;
-            tipText.text = tips[currentRange];
+            tipText.text = tips[tipIndex];
             _tipsRange.RemoveAt(0);
         }
         
@@ -112,10 +112,10 @@ namespace Engine.Unity.Core.Loading
             // The int overload of Random.Range excludes its upper bound, so the last remaining
             // entry is picked only when it is the only one.
             var randomIndex = Random.Range(0, _tipsRange.Count - 1);
-            var tipInd = _tipsRange[randomIndex];
+            var tipIndex = _tipsRange[randomIndex];
             _tipsRange.RemoveAt(randomIndex);
             
-            tipText.text = tips[tipInd];
+            tipText.text = tips[tipIndex];
         }
 
         private List<int> GenerateTipsRange(int length)

@@ -42,10 +42,10 @@ namespace Engine.Unity.Core.Tutorial
         {
             _colliders = new List<GameObject>();
 
-            Transform transformPos = spriteMask.transform;
+            Transform maskTransform = spriteMask.transform;
             // World size of the hole: sprite bounds times local scale, e.g. a 1x1 sprite at scale
             // 2 gives 2x2 units.
-            Vector2 spritePartSize = Vector3.Scale(spriteMask.sprite.bounds.size, transformPos.localScale);
+            Vector2 spritePartSize = Vector3.Scale(spriteMask.sprite.bounds.size, maskTransform.localScale);
             float halfSpritePartWidth = spritePartSize.x / 2;
             float halfSpritePartHeight = spritePartSize.y / 2;
 
@@ -55,24 +55,24 @@ namespace Engine.Unity.Core.Tutorial
             float width = height * _camera.aspect;
 
             //Left Box
-            float leftBoxWidth = transformPos.position.x + width / 2 - halfSpritePartWidth;
-            float leftBoxX = transformPos.position.x - halfSpritePartWidth - leftBoxWidth / 2;
+            float leftBoxWidth = maskTransform.position.x + width / 2 - halfSpritePartWidth;
+            float leftBoxX = maskTransform.position.x - halfSpritePartWidth - leftBoxWidth / 2;
             CreateBlockRaycastBox(leftBoxWidth, height, leftBoxX, 0);
 
             //Right Box
             float rightBoxWidth = width - leftBoxWidth - spritePartSize.x;
-            float rightBoxX = transformPos.position.x + halfSpritePartWidth + rightBoxWidth / 2;
+            float rightBoxX = maskTransform.position.x + halfSpritePartWidth + rightBoxWidth / 2;
             CreateBlockRaycastBox(rightBoxWidth, height, rightBoxX, 0);
 
             //Bottom
-            float topBoxHeight = transformPos.position.y + height / 2 - halfSpritePartHeight;
-            float topBoxY = transformPos.position.y - halfSpritePartHeight - topBoxHeight / 2;
-            CreateBlockRaycastBox(width, topBoxHeight, 0, topBoxY);
+            float bottomBoxHeight = maskTransform.position.y + height / 2 - halfSpritePartHeight;
+            float bottomBoxY = maskTransform.position.y - halfSpritePartHeight - bottomBoxHeight / 2;
+            CreateBlockRaycastBox(width, bottomBoxHeight, 0, bottomBoxY);
 
             //Top
-            float bottomBoxHeight = height - topBoxHeight - spritePartSize.y;
-            float bottomBoxY = transformPos.position.y + halfSpritePartHeight + bottomBoxHeight / 2;
-            CreateBlockRaycastBox(width, bottomBoxHeight, 0, bottomBoxY);
+            float topBoxHeight = height - bottomBoxHeight - spritePartSize.y;
+            float topBoxY = maskTransform.position.y + halfSpritePartHeight + topBoxHeight / 2;
+            CreateBlockRaycastBox(width, topBoxHeight, 0, topBoxY);
         }
 
         /// <summary>
@@ -81,18 +81,18 @@ namespace Engine.Unity.Core.Tutorial
         /// </summary>
         private void CreateBlockRaycastBox(float width, float height, float x, float y)
         {
-            GameObject gameObject = new GameObject("BlockLayer");
-            gameObject.transform.SetParent(transform);
-            _colliders.Add(gameObject);
+            GameObject blockObject = new GameObject("BlockLayer");
+            blockObject.transform.SetParent(transform);
+            _colliders.Add(blockObject);
 
-            SpriteRenderer spriteRenderer = gameObject.AddComponent<SpriteRenderer>();
+            SpriteRenderer spriteRenderer = blockObject.AddComponent<SpriteRenderer>();
             spriteRenderer.sortingLayerID = sortingLayerID;
             spriteRenderer.sortingOrder = sortingOrder;
 
-            BoxCollider2D boxCollider = gameObject.AddComponent<BoxCollider2D>();
+            BoxCollider2D boxCollider = blockObject.AddComponent<BoxCollider2D>();
             boxCollider.size = new Vector2(width, height);
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.position = new Vector3(x, y, 0);
+            blockObject.transform.localScale = Vector3.one;
+            blockObject.transform.position = new Vector3(x, y, 0);
         }
 
         private void LockButton_onClick()
