@@ -62,14 +62,14 @@ namespace Engine.Core.Collections.Generic
             return item;
         }
 
-        public static T Nearest<T>(this IEnumerable<T> list, Func<T, float> ditanceGetter)
+        public static T Nearest<T>(this IEnumerable<T> list, Func<T, float> distanceGetter)
         {
             var minDistanceItem = default(T);
             var minDistance = float.MaxValue;
 
             foreach (var item in list)
             {
-                var distance = ditanceGetter(item);
+                var distance = distanceGetter(item);
 
                 if (distance < minDistance)
                 {

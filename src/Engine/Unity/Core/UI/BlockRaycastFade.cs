@@ -21,7 +21,7 @@ namespace Engine.Unity.Core.UI
         /// <summary>
         /// Must be called before Show, Hide or ResetElement, since each kills _sequence first.
         /// </summary>
-        public void Initizlize()
+        public void Initialize()
         {
             _sequence = DOTween.Sequence();
             fadeSprite.SetAlpha(0);

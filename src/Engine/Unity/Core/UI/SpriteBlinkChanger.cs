@@ -28,7 +28,7 @@ namespace Engine.Unity.Core.UI
         /// </summary>
         private float _timeInState;
         
-        private float _timeInBink;
+        private float _timeInBlink;
         
         private StateSprite _state;
         
@@ -51,7 +51,7 @@ namespace Engine.Unity.Core.UI
                 // flicker alpha. Zeroing the blink timer makes the next blink frame pick a new
                 // alpha at once.
                 _spriteRenderer.SetAlpha(1f);
-                _timeInBink = 0f;
+                _timeInBlink = 0f;
                 return;
             }
 
@@ -60,14 +60,14 @@ namespace Engine.Unity.Core.UI
                 return;
             }
 
-            _timeInBink -= Time.deltaTime;
+            _timeInBlink -= Time.deltaTime;
 
-            if (_timeInBink > 0f)
+            if (_timeInBlink > 0f)
             {
                 return;
             }
             
-            _timeInBink = _blinkTime.Random();
+            _timeInBlink = _blinkTime.Random();
             _spriteRenderer.SetAlpha(Random.Range(0f, 1f));
         }
     }

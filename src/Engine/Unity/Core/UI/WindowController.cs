@@ -30,7 +30,7 @@ namespace Engine.Unity.Core.UI
 
         private void Awake()
         {
-            blockRaycastFade.Initizlize();
+            blockRaycastFade.Initialize();
         }
 
         public override Tween Show<T>(T window)
