@@ -38,7 +38,7 @@ namespace ObreVo.Novel.Location
         /// Must run before OnShow or any named animation call, since each animation gets
         /// OnInitialize here first.
         /// </summary>
-        public virtual void Intialize()
+        public virtual void Initialize()
         {
             InitAnimations();
         }
@@ -136,7 +136,7 @@ namespace ObreVo.Novel.Location
 
             return null;
         }
-        public void OnDeactive()
+        public void OnDeactivate()
         {
             DeactivateAnimations();
         }
@@ -160,17 +160,16 @@ namespace ObreVo.Novel.Location
             if (_cachedSprite != null)
                 return;
             
-            var text = await LoadTextureAsync();
+            var texture = await LoadTextureAsync();
             
-            AssignTextureToRenderer(text);
+            AssignTextureToRenderer(texture);
         }
         
         private async Task<Texture> LoadTextureAsync()
         {
-            var imagePath = this.imagePath;
             // The path is passed through PathHelper.Validate here, but the synchronous LoadTexture
             // uses the raw path.
-            imagePath = PathHelper.Validate(imagePath);
+            var imagePath = PathHelper.Validate(this.imagePath);
             using var www = new WWW(imagePath);
             await www;
 
@@ -188,9 +187,9 @@ namespace ObreVo.Novel.Location
             if (_cachedSprite != null)
                 return;
             
-            var text = LoadTexture();
+            var texture = LoadTexture();
             
-            AssignTextureToRenderer(text);
+            AssignTextureToRenderer(texture);
         }
         
         private Texture LoadTexture()

@@ -41,10 +41,10 @@ namespace ObreVo.Novel.Managers
         #endregion
 
         [Inject]
-        public void Construct(GameInfo gameInfo, EventSchelduler schelduler, NovelResourceContainer resourceContainer)
+        public void Construct(GameInfo gameInfo, EventSchelduler scheduler, NovelResourceContainer resourceContainer)
         {
             this.gameInfo = gameInfo;
-            this.eventScheduler = schelduler;
+            this.eventScheduler = scheduler;
             this.resourceContainer = resourceContainer;
         }
 

@@ -67,9 +67,9 @@ namespace ObreVo.Novel.Models
 
             _objectSpriteDict = new Dictionary<string, Sprite>();
 
-            foreach (var obj in objectSprites)
+            foreach (var sprite in objectSprites)
             {
-                _objectSpriteDict.Add(obj.name, obj);
+                _objectSpriteDict.Add(sprite.name, sprite);
             }
 
             _chatDict = new Dictionary<string, string>();

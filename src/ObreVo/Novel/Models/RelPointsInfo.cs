@@ -31,11 +31,11 @@ namespace ObreVo.Novel.Models
             // relationTypes must be sorted by ascending topValue, because the first entry whose
             // topValue is at least the points wins. With tops of 5, 15 and 25, a value of 10 gives
             // the second type. Values above every top give None.
-            foreach (var type in relationTypes)
+            foreach (var relationInfo in relationTypes)
             {
-                if (relPoints <= type.topValue)
+                if (relPoints <= relationInfo.topValue)
                 {
-                    return type.type;
+                    return relationInfo.type;
                 }
             }
 

@@ -79,7 +79,7 @@ namespace ObreVo.Novel.Systems
             // transition, on the first parse.
             story.isNeedChangeLocation = false;
             
-            await SwithLocation(GetLocation(story.saveData.locationName));
+            await SwitchLocation(GetLocation(story.saveData.locationName));
             
             // Saved animation state is applied only after the place is loaded and initialised,
             // since that step prepares its animations.
@@ -112,7 +112,7 @@ namespace ObreVo.Novel.Systems
             await _transitionController.Begin(transitionType);
             // Movement is reset before the swap so the new place does not inherit the old offset.
             backgroundMoveSystem.ResetMove();
-            await SwithLocation(location);
+            await SwitchLocation(location);
             await _transitionController.Finish(transitionType);
             // Runs after the transition finishes, once the place is visible.
             location.OnShow();
@@ -129,14 +129,14 @@ namespace ObreVo.Novel.Systems
             e.Construct(story.locationEvent, this);
         }
 
-        public async Task SwithLocation(NovelLocation location)
+        public async Task SwitchLocation(NovelLocation location)
         {
             // The outgoing place goes back to the pool inactive rather than being destroyed, so it
             // can be reused.
             if (currentLocation != null)
             {
                 currentLocation.transform.SetParent(backgroundView.locationPool);
-                currentLocation.OnDeactive();
+                currentLocation.OnDeactivate();
                 currentLocation.gameObject.SetActive(false);
                 onDeactivateLocation(currentLocation);
             }
@@ -156,13 +156,13 @@ namespace ObreVo.Novel.Systems
             currentLocation.transform.localPosition = Vector3.zero;
             currentLocation.gameObject.SetActive(true);
 
-            // Animations get their dependencies before Intialize and PrepareAnimation run.
+            // Animations get their dependencies before Initialize and PrepareAnimation run.
             for (int i = 0; i < currentLocation.animations.Count; i++)
             {
                 currentLocation.animations[i].Construct(backgroundMoveSystem, safeAreaRect, _soundController);
             }
             
-            currentLocation.Intialize();
+            currentLocation.Initialize();
             currentLocation.PrepareAnimation(story.locationEvent);
         }
         
@@ -170,15 +170,15 @@ namespace ObreVo.Novel.Systems
         {
             // The lookup key depends on player gender, so one story name can map to different
             // prefabs.
-            string folloName = _resourceContainer.GetLocationName(bgName, _gameInfo.playerGender);
-            if (_locationDict.ContainsKey(folloName))
+            string locationName = _resourceContainer.GetLocationName(bgName, _gameInfo.playerGender);
+            if (_locationDict.ContainsKey(locationName))
             {
-                return _locationDict[folloName];
+                return _locationDict[locationName];
             }
-            NovelLocation resource = _resourceContainer.GetLocationPrefab(folloName);
+            NovelLocation resource = _resourceContainer.GetLocationPrefab(locationName);
             NovelLocation location = Object.Instantiate(resource, backgroundView.locationPool);
             location.gameObject.SetActive(false);
-            // Stored under imageName while looked up under folloName; these must match or a new
+            // Stored under imageName while looked up under locationName; these must match or a new
             // copy is made on every request.
             _locationDict.Add(location.imageName, location);
             return location;

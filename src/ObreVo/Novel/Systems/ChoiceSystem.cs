@@ -42,7 +42,7 @@ namespace ObreVo.Novel.Systems
 
         public override void Initialize()
         {
-            choiceView.onFinishShow += ChoiceView_onShow;
+            choiceView.onFinishShow += ChoiceView_onFinishShow;
         }
 
         private void FixedUpdate()
@@ -98,7 +98,7 @@ namespace ObreVo.Novel.Systems
             AsyncComplete();
         }
 
-        private void ChoiceView_onShow()
+        private void ChoiceView_onFinishShow()
         {
             if (!story.hasChoiceWithTimer)
             {

@@ -13,12 +13,12 @@ namespace ObreVo.Novel.Systems
     {
         public List<NovelEvent> events { get; } = new List<NovelEvent>();
 
-        private EventSchelduler _schelduler;
+        private EventSchelduler _scheduler;
 
         [Inject]
-        public void ConstructEventSystem(EventSchelduler schelduler)
+        public void ConstructEventSystem(EventSchelduler scheduler)
         {
-            _schelduler = schelduler;
+            _scheduler = scheduler;
         }
 
         public virtual void Prepare()
@@ -38,7 +38,7 @@ namespace ObreVo.Novel.Systems
         protected T CreateEvent<T>(NovelEventType type) where T : NovelEvent, new()
         {
             var novelEvent = new T();
-            novelEvent.Initialize(_schelduler.GetEventModel(type));
+            novelEvent.Initialize(_scheduler.GetEventModel(type));
             AddEvent(novelEvent);
             return novelEvent;
         }

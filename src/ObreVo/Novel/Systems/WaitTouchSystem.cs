@@ -19,7 +19,7 @@ namespace ObreVo.Novel.Systems
         private SignalBus _signalBus;
 
         [Inject]
-        public void Contruct(SignalBus signalBus)
+        public void Construct(SignalBus signalBus)
         {
             _signalBus = signalBus;
         }
