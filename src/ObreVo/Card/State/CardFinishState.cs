@@ -48,10 +48,6 @@ namespace ObreVo.Card.State
         private UserSaveModel _userData;
         private SignalBus _signalBus;
 
-        public CardFinishState()
-        {
-        }
-
         [Inject]
         public void Construct(
             LoadControllerBase loadController,
@@ -92,8 +88,8 @@ namespace ObreVo.Card.State
             {
                 var value = missionInfo.GetOutcomeProgress(factionElement.factionType);
                 var type = missionInfo.GetResultType(factionElement.factionType);
-                var viewInfo = GetViewInfo(type);
-                factionElement.InitValue(value, viewInfo);
+                var resultInfo = GetViewInfo(type);
+                factionElement.InitValue(value, resultInfo);
                 factionElement.ResetElement();
             }
         }
@@ -159,15 +155,15 @@ namespace ObreVo.Card.State
         {
             // Binding is done once on this newly built story, before any points are changed.
             bindFunctionSystem.BindFunctions(story);
-            foreach (var factionInfo in factionElements)
+            foreach (var factionElement in factionElements)
             {
-                var progressType = missionInfo.GetResultType(factionInfo.factionType);
+                var progressType = missionInfo.GetResultType(factionElement.factionType);
                 // ResultViewInfos needs an entry for every result type a mission can return.
                 // GetViewInfo returns null when no entry matches.
                 var info = GetViewInfo(progressType);
                 // The Ink variable name depends on the player's gender, the same gender the
                 // elements were set up with in Initialize.
-                var fractionInfo = factionInfo.fractionModel.GetByGender(_gameInfo.playerGender);
+                var fractionInfo = factionElement.fractionModel.GetByGender(_gameInfo.playerGender);
                 var name = fractionInfo.scriptableValue.name;
                 relPointsFunction.ChangeRelPoints(story, name, info.changeValue);
                 // The story's new value is also copied into novelVariables under the same name.

@@ -32,14 +32,14 @@ namespace ObreVo.Card.Tutorial
         public TutorialLayer[] finishLayers;
 
         private int _turnCardCount = 0;
-        private GlobalSaveModel _gloabalData;
+        private GlobalSaveModel _globalData;
         private SignalBus _signalBus;
         private InteractiveSystem _interactiveSystem;
 
         [Inject]
         public void Construct(GlobalSaveModel globalData, SignalBus signalBus, InteractiveSystem interactiveSystem)
         {
-            _gloabalData = globalData;
+            _globalData = globalData;
             _signalBus = signalBus;
             _interactiveSystem = interactiveSystem;
         }
@@ -48,7 +48,7 @@ namespace ObreVo.Card.Tutorial
         {
             // Subscribes only while the swipe tutorial is unfinished, so a finished save never
             // listens for card turns.
-            if (!_gloabalData.file.tutorial.cardSwap)
+            if (!_globalData.file.tutorial.cardSwap)
             {
                 _signalBus.Subscribe<TurnCardFinishSignal>(UpdateMainTutorial);
             }
@@ -56,7 +56,7 @@ namespace ObreVo.Card.Tutorial
 
         private void UpdateMainTutorial()
         {
-            if (_gloabalData.file.tutorial.cardSwap)
+            if (_globalData.file.tutorial.cardSwap)
             {
                 return;
             }
@@ -101,13 +101,13 @@ namespace ObreVo.Card.Tutorial
 
             // The flag is saved only after every layer has run; quitting midway replays the
             // tutorial next time.
-            _gloabalData.file.tutorial.cardSwap = true;
-            _gloabalData.Save();
+            _globalData.file.tutorial.cardSwap = true;
+            _globalData.Save();
         }
 
         public void PrepareFinishTutorial()
         {
-            if(!_gloabalData.file.tutorial.cardFinishScreen)
+            if(!_globalData.file.tutorial.cardFinishScreen)
             {
                 // Input stays locked until RunFinishTutorial turns it back on, so both are
                 // expected to be called in that order.
@@ -117,7 +117,7 @@ namespace ObreVo.Card.Tutorial
 
         public async void RunFinishTutorial()
         {
-            if (_gloabalData.file.tutorial.cardFinishScreen)
+            if (_globalData.file.tutorial.cardFinishScreen)
             {
                 return;
             }
@@ -126,8 +126,8 @@ namespace ObreVo.Card.Tutorial
 
             await tutorialController.Run(finishLayers);
 
-            _gloabalData.file.tutorial.cardFinishScreen = true;
-            _gloabalData.Save();
+            _globalData.file.tutorial.cardFinishScreen = true;
+            _globalData.Save();
         }
     }
 }

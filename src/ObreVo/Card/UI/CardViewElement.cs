@@ -37,10 +37,10 @@ namespace ObreVo.Card.UI
             leftChoiceText.gameObject.SetActive(false);
             rightChoiceText.gameObject.SetActive(false);
 
-            var localPositionZero = choiceRoot.localPosition;
+            var hiddenPosition = choiceRoot.localPosition;
             // Hidden banner rests at the bottom of the range; ShowChoice raises it to the top.
-            localPositionZero.y = yChoicePosRange.min;
-            choiceRoot.localPosition = localPositionZero;
+            hiddenPosition.y = yChoicePosRange.min;
+            choiceRoot.localPosition = hiddenPosition;
 
             choiceRoot.gameObject.SetActive(false);
         }

@@ -48,7 +48,7 @@ namespace ObreVo.FinishGame.Models
             return true;
         }
 
-        public string GetDesctiption(PlayerGender gender)
+        public string GetDescription(PlayerGender gender)
         {
             // The girl text is used only when set; otherwise both genders get the boy text.
             if(gender == PlayerGender.Girl && !string.IsNullOrEmpty(descriptionGirl))

@@ -26,7 +26,7 @@ namespace ObreVo.FinishGame.UI
             ElementInfo info = GetInfo(model.resultType);
             fillLineSprite.color = info.color;
             titleText.text = model.title;
-            descriptionText.text = model.GetDesctiption(gender);
+            descriptionText.text = model.GetDescription(gender);
             ActorSingle actorSingle = model.actor.GetByGender(gender);
             actorSprite.sprite = actorSingle.emotions.GetEmotionSprite(model.emotion);
             smileSprite.sprite = info.smile;

@@ -11,10 +11,6 @@ namespace ObreVo.Models.Animators
 		public Vector3 finishPosition;
 		public float duration;
 		
-		public MoveAnimator()
-		{
-		}
-
 		public void ToStartPosition(Transform element)
 		{
 			element.localPosition = startPosition;
