@@ -102,9 +102,7 @@ namespace ObreVo.Controllers
 
         private void UpdateSoundSettings()
         {
-            bool isSound = _settingsData.file.soundIsOn;
-
-            if (isSound)
+            if (_settingsData.file.soundIsOn)
                 _soundController.Unmute();
             else
                 _soundController.Mute();

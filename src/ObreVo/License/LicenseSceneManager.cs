@@ -68,7 +68,7 @@ namespace ObreVo.License
             // The normal prefab is used when the screen is narrower than _wideAspectRatio; at or
             // above it, the wide prefab. E.g. with a threshold of 1.5, 1920x1080 (1.78) gets the
             // wide one.
-            return _wideAspectRatio > ((float)Screen.width / (float)Screen.height) ? _bookOpenedSectionPrefab : _bookOpenedSectionWidePrefab;
+            return _wideAspectRatio > ((float)Screen.width / Screen.height) ? _bookOpenedSectionPrefab : _bookOpenedSectionWidePrefab;
         }
     }
 }

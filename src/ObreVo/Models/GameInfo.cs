@@ -107,8 +107,8 @@ namespace ObreVo.Models
         {
             // If levelActivateDefender is not in the sequence IndexOf gives -1, and any levelIndex
             // of 0 or more makes the defender available.
-            var levelIndex = System.Array.IndexOf(levelSequence.levels, levelActivateDefender);
-            return _userData.file.levelIndex > levelIndex;
+            var defenderLevelIndex = System.Array.IndexOf(levelSequence.levels, levelActivateDefender);
+            return _userData.file.levelIndex > defenderLevelIndex;
         }
 
         public void UseDefenderInNovel(string choicePath)

@@ -131,12 +131,12 @@ namespace ObreVo.MainMenu.Managers
 
         private void InitUIContainer()
         {
-            float mainCamBgAspect = Camera.main.aspect;
-            float someBgMaxAspect = 0.75f;
+            float cameraAspect = Camera.main.aspect;
+            float maxDefaultAspect = 0.75f;
 
             // Aspect above 0.75 uses the wide prefab; e.g. a 3:4 screen gives exactly 0.75 and
             // keeps the default one.
-            if (mainCamBgAspect >= someBgMaxAspect + Mathf.Epsilon)
+            if (cameraAspect >= maxDefaultAspect + Mathf.Epsilon)
             {
                 _elementPrefabContainer = wideUIContainer;
             }

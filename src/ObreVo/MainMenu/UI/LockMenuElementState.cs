@@ -34,9 +34,7 @@ namespace ObreVo.MainMenu.UI
         /// </summary>
         public override Tween ActivateTween()
         {
-            Sequence sequence = DOTween.Sequence();
-
-            return sequence;
+            return DOTween.Sequence();
         }
     }
 }

@@ -65,13 +65,13 @@ namespace ObreVo.MainMenu.UI
         }
 
         /// <summary>
-        /// The index is shown as the chapter number as given; the caller passes a one-based number.
+        /// The chapter number is shown as given; the caller passes a one-based number.
         /// </summary>
-        public virtual void Init(MenuElementBase menuElement, int index, PlayerGender gender)
+        public virtual void Init(MenuElementBase menuElement, int chapterNumber, PlayerGender gender)
         {
             level = menuElement.level;
             chapterImage.sprite = menuElement.GetLevelImage(gender);
-            chapterNumberText.text = index.ToString();
+            chapterNumberText.text = chapterNumber.ToString();
             chapterNameText.text = menuElement.level.levelName;
         }
 

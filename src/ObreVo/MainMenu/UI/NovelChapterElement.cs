@@ -12,9 +12,9 @@ namespace ObreVo.MainMenu.UI
         /// <summary>
         /// Base fills image, number and name first; this adds the description text.
         /// </summary>
-        public override void Init(MenuElementBase menuElement, int index, PlayerGender gender)
+        public override void Init(MenuElementBase menuElement, int chapterNumber, PlayerGender gender)
         {
-            base.Init(menuElement, index, gender);
+            base.Init(menuElement, chapterNumber, gender);
             chapterDescText.text = menuElement.level.description;
         }
     }
